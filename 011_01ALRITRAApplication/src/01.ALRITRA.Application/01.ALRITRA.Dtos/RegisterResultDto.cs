@@ -1,0 +1,9 @@
+namespace ALRITRA.Dtos
+{
+    /// <summary>
+    /// 注册结果
+    /// </summary>
+    public class RegisterResultDto : ApplicationResultDto
+    {
+    }
+}

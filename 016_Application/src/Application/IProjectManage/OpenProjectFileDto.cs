@@ -1,0 +1,7 @@
+namespace ALRITRA.Dtos
+{
+    public class OpenProjectFileDto
+    {
+        public string FileName { get; set; }
+    }
+}

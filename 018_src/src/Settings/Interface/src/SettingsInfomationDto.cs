@@ -1,0 +1,18 @@
+namespace ALRITRA.Dtos
+{
+    public class SettingsInfomationDto
+    {
+        /// <summary>
+        /// 自动更新
+        /// </summary>
+        public bool Autoupdate { get; set; }
+        /// <summary>
+        /// 语言
+        /// </summary>
+        public string Language { get; set; }
+        /// <summary>
+        /// 单位分组
+        /// </summary>
+        public string UnitGroup { get; set; }
+    }
+}

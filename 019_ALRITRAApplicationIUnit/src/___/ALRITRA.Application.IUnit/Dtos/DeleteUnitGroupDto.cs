@@ -1,0 +1,7 @@
+namespace ALRITRA.Dtos
+{
+    public class DeleteUnitGroupDto
+    {
+        public string Name { get; set; }
+    }
+}

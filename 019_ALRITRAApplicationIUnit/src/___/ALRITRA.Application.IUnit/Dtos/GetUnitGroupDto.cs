@@ -1,0 +1,7 @@
+namespace ALRITRA.Dtos
+{
+    public class GetUnitGroupDto
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using ALRITRA.Dtos;
+
+namespace ALRITRA.IApplicationServices
+{
+    public interface IHeadApplicationService
+    {
+        HeadValueObjectDto CaseTo(CaseUnitValueObjectDto<HeadValueObjectDto> dto);
+    }
+}

@@ -1,0 +1,9 @@
+using ALRITRA.Dtos;
+
+namespace ALRITRA.IApplicationServices
+{
+    public interface IPowerApplicationService
+    {
+        PowerValueObjectDto CaseTo(CaseUnitValueObjectDto<PowerValueObjectDto> dto);
+    }
+}

@@ -1,0 +1,9 @@
+using ALRITRA.Dtos;
+
+namespace ALRITRA.IApplicationServices
+{
+    public interface IPressureApplicationService
+    {
+        PressureValueObjectDto CaseTo(CaseUnitValueObjectDto<PressureValueObjectDto> dto);
+    }
+}

@@ -1,0 +1,9 @@
+using ALRITRA.Dtos;
+
+namespace ALRITRA.IApplicationServices
+{
+    public interface IPressureDropApplicationService
+    {
+        PressureDropValueObjectDto CaseTo(CaseUnitValueObjectDto<PressureDropValueObjectDto> dto);
+    }
+}

@@ -1,0 +1,9 @@
+using ALRITRA.Dtos;
+
+namespace ALRITRA.IApplicationServices
+{
+    public interface IVolumeFlowrateApplicationService
+    {
+        VolumeFlowrateValueObjectDto CaseTo(CaseUnitValueObjectDto<VolumeFlowrateValueObjectDto> dto);
+    }
+}

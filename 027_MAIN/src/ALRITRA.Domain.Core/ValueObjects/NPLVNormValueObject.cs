@@ -1,0 +1,7 @@
+namespace ALRITRA.ValueObjects
+{
+    public class NPLVNormValueObject:PLVNormValueObject
+    {
+        
+    }
+}

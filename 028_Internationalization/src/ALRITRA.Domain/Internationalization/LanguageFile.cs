@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace ALRITRA.Entities
+{
+    public class LanguageFile
+    {
+        public IDictionary<string, string> Packet { get; set; }
+
+        public string Sign { get; set; }
+    }
+}

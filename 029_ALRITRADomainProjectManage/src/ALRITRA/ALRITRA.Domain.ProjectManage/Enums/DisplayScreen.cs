@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace ALRITRA.Enums
+{
+    public enum DisplayScreen
+    {
+        [Description("None")]
+        None = 0,
+        [Description("Have")]
+        Have = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace ALRITRA.Enums
+{
+    public enum Certificate
+    {
+        Ahri = 0,
+        Eurovent = 1
+    }
+}

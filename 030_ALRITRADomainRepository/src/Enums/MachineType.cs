@@ -1,0 +1,11 @@
+namespace ALRITRA.Enums
+{
+    /// <summary>
+    /// 机组类型
+    /// </summary>
+    public enum MachineType
+    {
+        Cold = 1,
+        HeatPump = 2,
+    }
+}

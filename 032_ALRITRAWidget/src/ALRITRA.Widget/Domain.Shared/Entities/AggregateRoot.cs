@@ -1,0 +1,8 @@
+using System;
+
+namespace ALRITRA.Entities
+{
+    public class AggregateRoot : Entity<Guid>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ALRITRA.Entities
+{
+    public abstract class EntityDateUpdateField
+    {
+    }
+}

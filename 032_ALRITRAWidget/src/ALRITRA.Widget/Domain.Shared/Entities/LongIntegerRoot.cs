@@ -1,0 +1,7 @@
+namespace ALRITRA.Entities
+{
+    public class LongIntegerRoot : Entity<long>
+    {
+
+    }
+}

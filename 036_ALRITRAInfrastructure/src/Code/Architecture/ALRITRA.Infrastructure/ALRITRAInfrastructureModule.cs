@@ -1,0 +1,8 @@
+using Autofac;
+
+namespace ALRITRA
+{
+    public class ALRITRAInfrastructureModule : Module
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using ALRITRA.Entities.MainEntities;
+using ALRITRA.IInfrastructureServices;
+using ALRITRA.InfrastructureServices.MainRepositories;
+using ALRITRA.IInfrastructureServices.MainRepositories;
+
+namespace ALRITRA.InfrastructureServices.MainRepositories
+{
+    /// <summary>
+    /// 低温修正系数数据仓储实现类
+    /// </summary>
+    public class ColdCorrectRepository : MainBaseRepository<ColdCorrect, int>, IColdCorrectRepository
+    {
+        private readonly IMainUnitOfWork _unitOfWork;
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="unitOfWork"></param>
+        public ColdCorrectRepository(IMainUnitOfWork unitOfWork) : base(unitOfWork.DbContext, ColdCorrect.TableName, ColdCorrect.GetFields(), "id", "Id")
+        {
+            _unitOfWork = unitOfWork;
+        }
+
+        #region Dapper的扩展方法实现
+
+        #endregion
+    }
+}

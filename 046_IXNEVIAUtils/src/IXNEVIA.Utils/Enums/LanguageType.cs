@@ -1,0 +1,8 @@
+namespace ALRITRA.UpdateUtils.Enums
+{
+    public enum LanguageType
+    {
+        en,
+        zh_CN
+    }
+}
