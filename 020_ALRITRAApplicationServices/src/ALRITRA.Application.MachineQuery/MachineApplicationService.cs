@@ -325,7 +325,7 @@ namespace ALRITRA.ApplicationServices
             }
             else
             {
-                results = _mapper.Map<IList<MachineDto>>((await _machine.GetMachinesAsync()).Where(o => mids.Contains(o.Id)));
+                results = _mapper.Map<IList<MachineDto>>((await _machine.GetListAsync()).Where(o => mids.Contains(o.Id)));
             }
 
             foreach (var ddata in results.Where(m => m.BaseOsType == SysType.SystemAssembly))

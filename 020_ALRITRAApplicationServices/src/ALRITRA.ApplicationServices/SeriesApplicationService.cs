@@ -4,7 +4,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IApplicationServices;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
-using ALRITRA.Projections.Dtos.Sieres;
 using System;
 using System.Collections.Generic;
 using System.Data;

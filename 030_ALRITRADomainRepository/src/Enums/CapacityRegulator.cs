@@ -14,5 +14,12 @@ namespace ALRITRA.Enums
         /// 变频调节
         /// </summary>
         Frequency=3,
+
+        /// <summary>
+        /// 能量调节编号 1、2、3 的其它叫法（MachineConverter）
+        /// </summary>
+        EEV_Expansion_Valve = Adjusted,
+        Inverter = NoAdjusted,
+        Bypass_Valve = Frequency
     }
 }

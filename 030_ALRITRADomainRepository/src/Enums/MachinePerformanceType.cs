@@ -9,6 +9,15 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 制热
         /// </summary>
-        Hot = 2
+        Hot = 2,
+
+        /// <summary>
+        /// 制冷性能
+        /// </summary>
+        FullLoad = Cold,
+        /// <summary>
+        /// 制热性能
+        /// </summary>
+        SectionalLoad = Hot
     }
 }

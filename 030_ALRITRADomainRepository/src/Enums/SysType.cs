@@ -10,6 +10,16 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 双机组合
         /// </summary>
-        DoubleCombo = 3
+        DoubleCombo = 3,
+
+        /// <summary>
+        /// 双机组合的其它叫法（由 BaseOsOne、BaseOsTwo 两台机组组成）
+        /// </summary>
+        Duplex = DoubleCombo,
+        CoaxialUnit = DoubleCombo,
+        ALRITRAParallelModule = DoubleCombo,
+        SystemAssembly = DoubleCombo,
+        CGS = DoubleCombo,
+        单双机头系统机 = DoubleCombo
     }
 }

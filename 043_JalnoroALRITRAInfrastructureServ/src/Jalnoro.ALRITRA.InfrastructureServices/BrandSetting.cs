@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ALRITRA.Domain;
 using ALRITRA.IInfrastructureServices;
 
 namespace ALRITRA.InfrastructureServices

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ALRITRA.Domain;
 using ALRITRA.Entities;
 using ALRITRA.IInfrastructureServices;
 using Newtonsoft.Json;

@@ -6,6 +6,8 @@ namespace ALRITRA.Enums
     public enum NormModel
     {
         Refrigeration = 0x01,
-        Heating = 0x02
+        Heating = 0x02,
+
+        Cooling = Refrigeration
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using MelvariaBaseDomain.Domain;
 using System.Collections.Generic;
 
 namespace ALRITRA.ValueObjects

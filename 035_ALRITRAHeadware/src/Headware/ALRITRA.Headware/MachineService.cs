@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Management;
-using ALRITRA.Domain.Hardware;
 using ALRITRA.IInfrastructureServices;
 using System.Net.NetworkInformation;
 

@@ -3,7 +3,6 @@ using ALRITRA.InfrastructureServices;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.ValueObjects;
 using Newtonsoft.Json;
-using Resources;
 using System.Collections.Generic;
 using System.IO;
 

@@ -9,6 +9,8 @@ using System.Data;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
 {
+    using Machine = ALRITRA.Entities.MainEntities.Machine;
+
     /// <summary>
     /// 设备隔声量仓储实现
     /// </summary>

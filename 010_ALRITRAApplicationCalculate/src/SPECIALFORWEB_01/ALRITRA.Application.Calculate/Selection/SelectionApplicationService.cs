@@ -1,10 +1,7 @@
 using AutoMapper;
 using log4net;
-using ALRITRA.CalculateFormual.Models;
 using ALRITRA.Dtos;
 using ALRITRA.IApplicationServices;
-using ALRITRA.Logger.Abstractions;
-using ALRITRA.Models;
 using System;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using ALRITRA.ApplicationServices.Bases;
 
 namespace ALRITRA.Dtos
 {

@@ -1,4 +1,3 @@
-using ALRITRA.ApplicationServices.Bases;
 using System.Collections.Generic;
 
 namespace ALRITRA.Dtos

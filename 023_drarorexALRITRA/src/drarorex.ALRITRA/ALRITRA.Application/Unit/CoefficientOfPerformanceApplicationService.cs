@@ -1,5 +1,4 @@
 using ALRITRA.Dtos;
-using ALRITRA.Enums.Units;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IApplicationServices;
 

@@ -1,7 +1,6 @@
 using ALRITRA.IApplicationServices;
 using ALRITRA.Dtos;
 using ALRITRA.IInfrastructureServices;
-using ALRITRA.Enums.Units;
 
 namespace ALRITRA.ApplicationServices
 {

@@ -17,6 +17,17 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 进水温度
         /// </summary>
-        WaterInletTemperature
+        WaterInletTemperature,
+
+        /// <summary>
+        /// 各选型部分对同一计算模式的其它叫法
+        /// </summary>
+        OutletWaterTemperature = FlowCoefficient,
+        CoolingAndWorking = FlowCoefficient,
+        出水温差模式 = FlowCoefficient,
+        WaterFlowAndWorking = WaterFlow,
+        进水温差模式 = WaterFlow,
+        TemperatureDifferenceAndWorking = WaterInletTemperature,
+        进水出水模式 = WaterInletTemperature
     }
 }

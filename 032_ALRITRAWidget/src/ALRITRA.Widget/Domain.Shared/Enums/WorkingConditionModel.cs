@@ -22,6 +22,19 @@ namespace ALRITRA.Enums
         /// 制冷制热
         /// Refrigeration and heating
         /// </summary>
-        RefrigerationAndHeating = 3
+        RefrigerationAndHeating = 3,
+
+        /// <summary>
+        /// 各选型部分对同一工况的其它叫法
+        /// </summary>
+        Cooling = Refrigeration,
+        Hot = Heating,
+        CoolingAndHot = RefrigerationAndHeating,
+        BA = Refrigeration,
+        BH = Heating,
+        BAC = RefrigerationAndHeating,
+        定频风水 = Refrigeration,
+        变频风水 = Heating,
+        变频水水 = RefrigerationAndHeating
     }
 }

@@ -5,6 +5,8 @@ using ALRITRA.IInfrastructureServices.MainRepositories;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
 {
+    using Language = ALRITRA.Entities.MainEntities.Language;
+
     /// <summary>
     /// 语言数据仓储实现类
     /// </summary>

@@ -1,5 +1,4 @@
 using log4net;
-using ALRITRA.Domain.Shared;
 using ALRITRA.Entities.MainEntities;
 using ALRITRA.InfrastructureServices;
 using ALRITRA.IInfrastructureServices;
@@ -14,6 +13,8 @@ using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
 {
+    using Machine = ALRITRA.Entities.MainEntities.Machine;
+
     /// <summary>
     /// 飞行器所属机型所属班组数据仓储实现类
     /// </summary>

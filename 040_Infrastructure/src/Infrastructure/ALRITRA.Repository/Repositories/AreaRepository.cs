@@ -1,5 +1,4 @@
 using log4net;
-using ALRITRA.Domain.Shared;
 using ALRITRA.Entities.MainEntities;
 using ALRITRA.InfrastructureServices;
 using ALRITRA.IInfrastructureServices;

@@ -1,24 +1,9 @@
 using AutoMapper;
 using log4net;
-using ALRITRA.Accredit.Enum;
-using ALRITRA.Accredit.Pluralization;
-using ALRITRA.Accredit.Print;
-using ALRITRA.ApplicationServices.MachineQuery;
-using ALRITRA.Domain.Accredit;
-using ALRITRA.Domain.Calculate;
-using ALRITRA.Domain.Resource;
-using ALRITRA.Domain.Shared;
-using ALRITRA.Domain.Unit;
-using ALRITRA.Domain.ViewModel.Calculate;
 using ALRITRA.IApplicationServices;
-using ALRITRA.IApplicationServices.IAdvanceQuery;
-using ALRITRA.IApplicationServices.ICalculate;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System;
-using static ALRITRA.Domain.Calculate.Enum;
-using static ALRITRA.Domain.Resource.Enum;
-using static ALRITRA.Domain.Shared.Enum;
 
 namespace ALRITRA.ApplicationServices
 {

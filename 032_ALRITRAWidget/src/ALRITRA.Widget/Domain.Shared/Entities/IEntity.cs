@@ -1,0 +1,9 @@
+namespace ALRITRA.Entities
+{
+    /// <summary>
+    /// 实体标记接口
+    /// </summary>
+    public interface IEntity
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using ALRITRA.ValueObjects;
+
+namespace ALRITRA.IInfrastructureServices
+{
+    public interface IHeatingCapacityCase : IUnitCase<HeatingCapacityValueObject>
+    {
+    }
+}

@@ -1,0 +1,67 @@
+using ALRITRA.Entities.MainEntities;
+using ALRITRA.IInfrastructureServices;
+using ALRITRA.IInfrastructureServices.MainRepositories;
+using System.Collections.Generic;
+using System.Data;
+using System.Threading.Tasks;
+
+namespace ALRITRA.InfrastructureServices.MainRepositories
+{
+    /// <summary>
+    /// 机型数据仓储实现类
+    /// </summary>
+    public class SeriesRepository : MainBaseRepository<Series, int>, ISeriesRepository
+    {
+        private readonly IMainUnitOfWork _unitOfWork;
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="unitOfWork"></param>
+        public SeriesRepository(IMainUnitOfWork unitOfWork) : base(unitOfWork.DbContext, Series.TableName, Series.GetFields(), "id", "Id")
+        {
+            _unitOfWork = unitOfWork;
+        }
+
+        #region Dapper的扩展方法实现
+
+        public IEnumerable<Series> GetSeriesByBrandID(int brandid)
+        {
+            var task = GetSeriesByBrandIDAsync(brandid);
+            task.Wait();
+            return task.Result;
+        }
+
+        /// <summary>
+        /// 按品牌查询机型（经由子机型的品牌）
+        /// </summary>
+        public Task<IEnumerable<Series>> GetSeriesByBrandIDAsync(int brandid)
+        {
+            string subseriesTable = ALRITRAConsts.ConvertWord(Subseries.TableName);
+            return QueryWhereAsync(GetField("Id") + " IN (SELECT " + GetField("SeriesId") + " FROM " + subseriesTable + " WHERE " + GetField("BrandId") + " = @brandId)", new { brandId = brandid });
+        }
+
+        /// <summary>
+        /// 按条件查询
+        /// </summary>
+        private async Task<IEnumerable<Series>> QueryWhereAsync(string where, object param)
+        {
+            IEnumerable<Series> ret = null;
+            SelectProperties(Series.GetFields(), out string fields);
+            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
+
+            IDbTransaction transaction = _unitOfWork.Begin(false);
+            try
+            {
+                ret = await _dbContext.QueryAsync<Series>(sql, param, transaction);
+                _unitOfWork.Commit();
+            }
+            catch
+            {
+                _unitOfWork.Rollback();
+            }
+            return ret;
+        }
+        #endregion
+    }
+}
