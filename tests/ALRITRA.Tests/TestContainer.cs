@@ -26,6 +26,14 @@ namespace ALRITRA.Tests
             Container = builder.Build();
         }
 
+        /// <summary>
+        /// 登录之后的容器：注册测试自己的授权
+        /// </summary>
+        public static TestContainer Licensed(TestAccredit accredit)
+        {
+            return new TestContainer(b => b.RegisterInstance(accredit).As<ALRITRA.IInfrastructureServices.IAccredit>());
+        }
+
         public T Resolve<T>() => Container.Resolve<T>();
 
         public void Dispose()
