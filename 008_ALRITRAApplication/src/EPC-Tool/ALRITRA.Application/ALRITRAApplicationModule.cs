@@ -269,6 +269,7 @@ namespace ALRITRA
         {
             CreateMap<UserInfomation, Dtos.UserInfomationDto>();
             CreateMap<Dtos.UserInfomationDto, UserInfomation>();
+            CreateMap<AccreditInfomation, Dtos.AccreditInfomationDto>();
         }
 
         private void CreateNormMaps()

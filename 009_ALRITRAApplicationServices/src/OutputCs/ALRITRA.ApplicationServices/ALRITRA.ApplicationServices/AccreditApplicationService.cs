@@ -38,6 +38,7 @@ namespace ALRITRA.ApplicationServices
 
             var h = this._hardware.GetIdentity();
             user.Machine = h;
+            user.Guid = Guid.NewGuid();
 
             //获取密码
             user.Password = this._md5.GetMd5(new Md5SourceValueObject { DataString = user.Password }).HashString;
@@ -71,6 +72,7 @@ namespace ALRITRA.ApplicationServices
 
             var h = this._hardware.GetIdentity();
             user.Machine = h;
+            user.Guid = Guid.NewGuid();
 
             //获取密码
             user.Password = this._md5.GetMd5(new Md5SourceValueObject { DataString = user.Password }).HashString;
@@ -97,7 +99,7 @@ namespace ALRITRA.ApplicationServices
 
         public LoginResultDto Login(LoginDto dto)
         {
-            LoginResultDto ret = new LoginResultDto();
+            LoginResultDto ret = new LoginResultDto { Result = false, Message = "F.Login.AccreditFileOrPasswordError" };
 
             //读取注册文件
             var registerFile = new FileInfo(ALRITRAConsts.RegisterFile);
@@ -120,7 +122,14 @@ namespace ALRITRA.ApplicationServices
                 {
                     //存在
                     var f = new FileInfo(Path.Combine(registerFile.Directory.FullName, string.Format("{0}.auth",user.Guid)));
-                    accredit = this._mapper.Map<AccreditInfomationDto>(this._accredit.ReadAccreditInfomation(f));
+                    try
+                    {
+                        accredit = this._mapper.Map<AccreditInfomationDto>(this._accredit.ReadAccreditInfomation(f));
+                    }
+                    catch (Exception ex)
+                    {
+                        this._log.Error(string.Format("{0}", ex));
+                    }
                 }
                 else
                 {
@@ -164,7 +173,7 @@ namespace ALRITRA.ApplicationServices
 
         public async Task<LoginResultDto> LoginAsync(LoginDto dto)
         {
-            LoginResultDto ret = new LoginResultDto();
+            LoginResultDto ret = new LoginResultDto { Result = false, Message = "F.Login.AccreditFileOrPasswordError" };
             //读取注册文件
             var registerFile = new FileInfo(ALRITRAConsts.RegisterFile);
             UserInfomationDto user = null;
@@ -186,7 +195,14 @@ namespace ALRITRA.ApplicationServices
                 {
                     //存在
                     var f = new FileInfo(Path.Combine(registerFile.Directory.FullName, string.Format("{0}.auth", user.Guid)));
-                    accredit = this._mapper.Map<AccreditInfomationDto>(await this._accredit.ReadAccreditInfomationAsync(f));
+                    try
+                    {
+                        accredit = this._mapper.Map<AccreditInfomationDto>(await this._accredit.ReadAccreditInfomationAsync(f));
+                    }
+                    catch (Exception ex)
+                    {
+                        this._log.Error(string.Format("{0}", ex));
+                    }
                 }
                 else
                 {
