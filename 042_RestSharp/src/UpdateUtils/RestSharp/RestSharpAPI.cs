@@ -26,8 +26,8 @@ namespace ALRITRA.Resharp
             {
                 try
                 {
-                    request.AddQueryParameter("times[0]", $"{times[0]:yyyy/MM/dd HH:mm:ss}");
-                    request.AddQueryParameter("times[1]", $"{times[1]:yyyy/MM/dd HH:mm:ss}");
+                    request.AddQueryParameter("times[0]", FormattableString.Invariant($"{times[0]:yyyy/MM/dd HH:mm:ss}"));
+                    request.AddQueryParameter("times[1]", FormattableString.Invariant($"{times[1]:yyyy/MM/dd HH:mm:ss}"));
                 } 
                 catch
                 {

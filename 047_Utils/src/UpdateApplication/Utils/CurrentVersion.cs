@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace ALRITRA.Entities
 {
     /// <summary>
@@ -5,5 +7,22 @@ namespace ALRITRA.Entities
     /// </summary>
     public class CurrentVersion
     {
+        /// <summary>
+        /// 应用程序版本Id
+        /// </summary>
+        [JsonProperty("exe_version_id")]
+        public int ExeVersionId { get; set; }
+
+        /// <summary>
+        /// 数据库版本Id
+        /// </summary>
+        [JsonProperty("sql_version_id")]
+        public int SqlVersionId { get; set; }
+
+        /// <summary>
+        /// 资源版本Id
+        /// </summary>
+        [JsonProperty("resource_version_id")]
+        public int ResourceVersionId { get; set; }
     }
 }
