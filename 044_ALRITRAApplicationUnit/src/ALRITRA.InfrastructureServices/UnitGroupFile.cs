@@ -20,7 +20,7 @@ namespace ALRITRA.InfrastructureServices
         public UnitGroup GetUnitGroup(string name)
         {
             UnitGroup unitGroup = null;
-            string filePath = $@"{ALRITRAConsts.UnitGroupPath}\{name}.json";
+            string filePath = Path.Combine(ALRITRAConsts.UnitGroupPath, $"{name}.json");
             if (File.Exists(filePath))
             {
                 unitGroup = JsonConvert.DeserializeObject<UnitGroup>(_fileTools.ReadText(filePath));
@@ -32,7 +32,7 @@ namespace ALRITRA.InfrastructureServices
         public async Task<UnitGroup> GetUnitGroupAsync(string name)
         {
             UnitGroup unitGroup = null;
-            string filePath = $@"{ALRITRAConsts.UnitGroupPath}\{name}.json";
+            string filePath = Path.Combine(ALRITRAConsts.UnitGroupPath, $"{name}.json");
             if (File.Exists(filePath))
             {
                 unitGroup = JsonConvert.DeserializeObject<UnitGroup>(await _fileTools.ReadTextAsync(filePath));
@@ -43,7 +43,7 @@ namespace ALRITRA.InfrastructureServices
 
         public void SaveUnitGroup(string name, UnitGroup unitGroup)
         {
-            var file = new FileInfo($@"{ALRITRAConsts.UnitGroupPath}\{name}.json");
+            var file = new FileInfo(Path.Combine(ALRITRAConsts.UnitGroupPath, $"{name}.json"));
             if (!file.Directory.Exists)
             {
                 file.Directory.Create();
@@ -54,7 +54,7 @@ namespace ALRITRA.InfrastructureServices
 
         public async Task SaveUnitGroupAsync(string name, UnitGroup unitGroup)
         {
-            var file = new FileInfo($@"{ALRITRAConsts.UnitGroupPath}\{name}.json");
+            var file = new FileInfo(Path.Combine(ALRITRAConsts.UnitGroupPath, $"{name}.json"));
             if (!file.Directory.Exists)
             {
                 file.Directory.Create();
@@ -76,7 +76,7 @@ namespace ALRITRA.InfrastructureServices
 
         public void DeleteByName(string name)
         {
-            string filePath = $@"{ALRITRAConsts.UnitGroupPath}\{name}.json";
+            string filePath = Path.Combine(ALRITRAConsts.UnitGroupPath, $"{name}.json");
             if (File.Exists(filePath))
             {
                 File.Delete(filePath);

@@ -132,6 +132,9 @@ namespace ALRITRA
 
             CreateMap<Project, Dtos.ProjectDto>();
             CreateMap<Dtos.ProjectDto, Project>();
+            CreateMap<VersionInfo, Dtos.VersionInfoDto>();
+            CreateMap<Dtos.VersionInfoDto, VersionInfo>();
+            CreateMap<ProjectHistory, Dtos.ProjectHistoryDto>();
 
             CreateMap<Dtos.ConditionalSelectionDto, ConditionalSelection>();
             CreateMap<ConditionalSelection, Dtos.ConditionalSelectionDto>();

@@ -57,6 +57,18 @@ namespace ALRITRA.Dtos
 		/// 价格
 		/// </summary>
 		public decimal Price { get; set; }
+
+		/// <summary>
+		/// 认证标准（保存价格时原样写回）
+		/// </summary>
+		public string AuthIso { get; set; }
+
+		/// <summary>
+		/// 组合机组的两台机组型谱（保存价格时原样写回）
+		/// </summary>
+		public int MOne { get; set; }
+
+		public int MTwo { get; set; }
 		#endregion
 	}
 }

@@ -64,7 +64,7 @@ namespace ALRITRA.InfrastructureServices
         /// <returns>语言包</returns>
         private IDictionary<string, string> GetPacket()
         {
-            string json = this._fileTools.ReadText(ALRITRAConsts.InternationalizationPath + "\\\\" + ALRITRAConsts.Lanaguage + ".json");
+            string json = this._fileTools.ReadText(Path.Combine(ALRITRAConsts.InternationalizationPath, ALRITRAConsts.Lanaguage + ".json"));
             LanguageFile file = JsonConvert.DeserializeObject<LanguageFile>(json);
             if (file != null)
             {
@@ -100,7 +100,7 @@ namespace ALRITRA.InfrastructureServices
         /// </summary>
         public void SavePacket()
         {
-            string path = ALRITRAConsts.InternationalizationPath + "\\\\" + ALRITRAConsts.Lanaguage + ".json";
+            string path = Path.Combine(ALRITRAConsts.InternationalizationPath, ALRITRAConsts.Lanaguage + ".json");
             FileInfo fileInfo = new FileInfo(path);
             if (!fileInfo.Directory.Exists)
             {

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ALRITRA.Dtos;
+using ALRITRA.Enums;
+using ALRITRA.IApplicationServices;
+using ALRITRA.ValueObjects;
+using Xunit;
+
+namespace ALRITRA.Tests
+{
+    public class FileJobTests
+    {
+        private static ProjectDto NewProject(string name)
+        {
+            var selection = new ConditionalSelectionDto { ConditionalName = "Selection 1", ModelIndex = WorkingConditionModel.Refrigeration, CoolingStandard = "GB/T18430.1" };
+            var view = new ResultViewDto { TotalUnits = 2 };
+            view.IPLV.Add(new PLVDataDto { NormName = "GB/T18430.1", RecordName = "IPLV (GB)" });
+            view.machineOptions.SoundBox = 1;
+            view.machineReport.ReportType = 2;
+            view.machineReport.IPLVReportContent = new List<KeyValues<int>> { new KeyValues<int> { Key = 1, Text = "IPLV (GB)" } };
+            selection.MachineInfos.Add(new MachineInfoDto { UnitModel = "ACS-100", TotalUnits = 2, CoolingCapacity = "100.5", resultView = view });
+            var project = new ProjectDto { ProjectName = name, SalesMan = "Bob", Remark = "r", AreaName = new KeyValues<string> { Key = "1", Text = "East" } };
+            project.ConditionalSelections.Add(selection);
+            return project;
+        }
+
+        [Fact]
+        public void A_saved_project_opens_equal_and_a_changed_file_is_refused()
+        {
+            using var app = new TestContainer();
+            var projects = app.Resolve<IProjectManageApplicationService>();
+            var file = Path.Combine(app.Folder, "p.acp");
+            var project = NewProject("Plant A");
+
+            projects.SaveProjectFile(new SaveProjectDto { FileName = file, Project = project });
+            var opened = projects.OpenProjectFileAsync(new OpenProjectFileDto { FileName = file }).Result;
+
+            var machine = opened.ConditionalSelections.Single().MachineInfos.Single();
+            Assert.Equal(("Plant A", "East", "Selection 1", WorkingConditionModel.Refrigeration), (opened.ProjectName, opened.AreaName.Text, opened.ConditionalSelections[0].ConditionalName, opened.ConditionalSelections[0].ModelIndex));
+            Assert.Equal(("ACS-100", "100.5", 2), (machine.UnitModel, machine.CoolingCapacity, machine.resultView.TotalUnits));
+            Assert.Equal("IPLV (GB)", machine.resultView.IPLV.Single().RecordName);
+            Assert.Equal((1, 2), (machine.resultView.machineOptions.SoundBox, machine.resultView.machineReport.ReportType));
+            Assert.Equal("IPLV (GB)", machine.resultView.machineReport.IPLVReportContent.Single().Text);
+            Assert.Equal("Plant A", projects.GetOpenHistories().Single().ProjectName);
+
+            File.WriteAllText(file, File.ReadAllText(file).Replace("ACS-100", "ACS-999"));
+            var ex = Assert.Throws<Exception>(() => projects.OpenProjectFile(new OpenProjectFileDto { FileName = file }));
+            Assert.Equal("C_ProjectFileIsInvalid", ex.Message);
+        }
+
+        [Fact]
+        public void Open_history_lists_the_newest_first_and_keeps_the_limit()
+        {
+            using var app = new TestContainer();
+            var projects = app.Resolve<IProjectManageApplicationService>();
+            for (int i = 0; i < ALRITRAConsts.HistoryTotal + 2; i++)
+            {
+                projects.SaveProjectFileAsync(new SaveProjectDto { FileName = Path.Combine(app.Folder, $"p{i}.acp"), Project = NewProject($"P{i}") }).Wait();
+            }
+            projects.OpenProjectFile(new OpenProjectFileDto { FileName = Path.Combine(app.Folder, "p3.acp") });
+
+            var histories = projects.GetOpenHistoriesAsync().Result;
+            Assert.Equal(ALRITRAConsts.HistoryTotal, histories.Count);
+            Assert.Equal("P3", histories[0].ProjectName);
+            Assert.Equal("P11", histories[1].ProjectName);
+            Assert.DoesNotContain(histories, h => h.ProjectName == "P0");
+        }
+
+        [Fact]
+        public void Settings_are_read_back_as_saved()
+        {
+            using var app = new TestContainer();
+            var settings = app.Resolve<ISettingsApplicationService>();
+            Assert.Null(settings.GetSettings());
+
+            settings.SaveSetting(new CreateOrUpdateSettingsInfomationDto { Autoupdate = true, Language = "en", UnitGroup = "mine" });
+
+            var saved = settings.GetSettings();
+            Assert.True(saved.Autoupdate);
+            Assert.Equal("en", saved.Language);
+            Assert.Equal("mine", saved.UnitGroup);
+        }
+
+        [Fact]
+        public void Language_packets_add_missing_keys_save_texts_and_ignore_a_bad_signature()
+        {
+            using var app = new TestContainer();
+            var language = app.Resolve<ILanguageApplicationService>();
+            language.ChangeLanguage("language.en");
+
+            Assert.Equal("V.Menu.Project", language.GetValue("V.Menu.Project").Value);
+            var file = Path.Combine(ALRITRAConsts.InternationalizationPath, "en.json");
+            Assert.Contains("V.Menu.Project", File.ReadAllText(file));
+
+            language.SaveLanguage(new SaveLangaugeFileDto { Values = new Dictionary<string, string> { ["V.Menu.Project"] = "Project" } });
+            Assert.Equal("Project", language.GetValues().Values["V.Menu.Project"]);
+
+            language.ChangeLanguage("language.zh_CN");
+            Assert.Equal("zh_CN", ALRITRAConsts.Lanaguage);
+            Assert.Equal("V.Menu.Project", language.GetValue("V.Menu.Project").Value);
+
+            File.WriteAllText(file, File.ReadAllText(file).Replace("\"Project\"", "\"Changed\""));
+            language.ChangeLanguage("language.en");
+            Assert.Empty(language.GetValues().Values);
+        }
+
+        [Fact]
+        public void Unit_groups_are_saved_listed_and_deleted_and_the_default_comes_back()
+        {
+            using var app = new TestContainer();
+            var groups = app.Resolve<IUnitGroupApplicationService>();
+
+            var first = groups.GetUnitGroups();
+            Assert.Equal(new[] { ALRITRAConsts.DefaultUnitGroupName }, first.Select(o => o.Name));
+            Assert.Equal(Array.IndexOf(TemperatureValueObject.Units, "℃"), first[0].UnitGroup.Temperature);
+
+            groups.SaveUnitGroup(new SaveUnitGroupDto { Name = "imperial", UnitGroup = new UnitGroupDto { Temperature = 1, Power = 2 } });
+            Assert.Contains("imperial", groups.GetUnitGroupsAsync().Result.Select(o => o.Name));
+            Assert.Equal(1, groups.GetUnitGroup(new GetUnitGroupDto { Name = "imperial" }).Temperature);
+
+            groups.DeleteUnitGroup(new DeleteUnitGroupDto { Name = "imperial" });
+            groups.DeleteUnitGroup(new DeleteUnitGroupDto { Name = ALRITRAConsts.DefaultUnitGroupName });
+            Assert.Null(groups.GetUnitGroup(new GetUnitGroupDto { Name = "imperial" }));
+            Assert.Equal(new[] { ALRITRAConsts.DefaultUnitGroupName }, groups.GetUnitGroups().Select(o => o.Name));
+        }
+    }
+}
