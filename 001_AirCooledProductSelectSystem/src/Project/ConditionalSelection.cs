@@ -19,12 +19,7 @@ using AirCooledProductSelectSystem.ViewModels;
 using ALRITRA.Dtos;
 using Xceed.Wpf.Toolkit;
 using Newtonsoft.Json;
-using WPFVisifire.Charts;
-using AirCooledProductSelectSystem.Models.UnitPerformance;
 using System.Media;
-using AirCooledProductSelectSystem.Models.Settings.BindModels;
-using AirCooledProductSelectSystem.Models.Settings;
-using AirCooledProductSelectSystem.Models.Unit;
 using Label = System.Windows.Forms.Label;
 
 namespace AirCooledProductSelectSystem.Models.Project

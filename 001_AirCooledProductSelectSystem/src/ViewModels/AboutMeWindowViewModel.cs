@@ -4,7 +4,6 @@ using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using Autofac;
 using Microsoft.Practices.Prism.Commands;
-using ALRITRA.Application;
 using System;
 using System.Windows;
 using System.Windows.Input;

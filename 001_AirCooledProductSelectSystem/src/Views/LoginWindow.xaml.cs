@@ -1,4 +1,3 @@
-using AirCooledProductSelectSystem.CustomControls.Dialog;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;
 using System.Windows;

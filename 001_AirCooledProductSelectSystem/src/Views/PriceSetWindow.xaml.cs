@@ -1,5 +1,4 @@
 using AirCooledProductSelectSystem.CustomControls.BasicsWindow;
-using AirCooledProductSelectSystem.CustomControls.Dialog;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;
 using System.Windows;

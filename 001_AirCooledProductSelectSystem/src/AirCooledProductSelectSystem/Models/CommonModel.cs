@@ -1,6 +1,5 @@
 using AirCooledProductSelectSystem.ViewModels;
 using ALRITRA.Enums;
-using ALRITRA.Extensions;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,4 +1,3 @@
-using AirCooledProductSelectSystem.FormulaCore;
 using ALRITRA.ValueObjects;
 
 namespace AirCooledProductSelectSystem.Models

@@ -1,6 +1,4 @@
 using AirCooledProductSelectSystem.Models.Project.MachineView;
-using AirCooledProductSelectSystem.ViewModels.Machine;
-using ALRITRA.Domain.Calculate.Enums;
 
 namespace AirCooledProductSelectSystem.NPOIUtil
 {

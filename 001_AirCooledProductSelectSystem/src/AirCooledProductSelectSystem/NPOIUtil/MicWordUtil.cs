@@ -16,12 +16,8 @@ using System.Windows.Shapes;
 using ALRITRA;
 using AirCooledProductSelectSystem.Models.Project.Attribute;
 using System.Windows.Threading;
-using AirCooledProductSelectSystem.Service;
 using AirCooledProductSelectSystem.CustomControls;
-using AirCooledProductSelectSystem.WPFVisifireControls;
 using System.Windows.Interactivity;
-using AirCooledProductSelectSystem.Unit;
-using AirCooledProductSelectSystem.ViewModels.Units;
 using NPOI;
 
 namespace AirCooledProductSelectSystem.NPOIUtil

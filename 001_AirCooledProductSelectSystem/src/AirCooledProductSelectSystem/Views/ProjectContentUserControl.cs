@@ -1,13 +1,6 @@
 using AirCooledProductSelectSystem.CustomControls.Page;
-using AirCooledProductSelectSystem.UpdataBLlegal;
-using ALRITRA.Application;
-using ALRITRA.Application.ICalculate;
-using ALRITRA.Application.IProjectManage;
-using ALRITRA.Domain.Calculate;
-using ALRITRA.Domain.ProjectManage;
 using System.Windows;
 using System.Windows.Controls;
-using UserMaster = ALRITRA.Domain.Shared.User;
 
 namespace AirCooledProductSelectSystem.Views
 {

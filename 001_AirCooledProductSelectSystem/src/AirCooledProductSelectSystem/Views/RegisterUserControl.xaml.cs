@@ -4,11 +4,6 @@ using System.Net.Mail;
 using System.Net.Sockets;
 using System.Web;
 using System.Windows.Controls;
-using ALRITRA.Domain.Repository;
-using AirCooledProductSelectSystem.UpdataBLlegal;
-using ALRITRA.Application;
-using ALRITRA.Application.Unit;
-using ALRITRA.Domain.Unit;
 
 
 //添加引用结束

@@ -1,4 +1,3 @@
-using ALRITRA.Mapping;
 using ALRITRA.ValueObjects;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,9 +1,7 @@
 using AirCooledProductSelectSystem.CustomControls;
-using AirCooledProductSelectSystem.Legend.AccreditLegend;
 using AirCooledProductSelectSystem.Models;
 using AirCooledProductSelectSystem.Models.Project;
 using AirCooledProductSelectSystem.Models.Project.BindModels;
-using AirCooledProductSelectSystem.Models.Project.ConditionalSelectionVersion;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using AirCooledProductSelectSystem.Utility;
 using AutoMapper;

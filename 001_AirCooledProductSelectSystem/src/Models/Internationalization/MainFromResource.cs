@@ -1,5 +1,3 @@
-using AirCooledProductSelectSystem.Properties.i18n;
-using ALRITRA.Application.IInternationalization;
 using System;
 
 namespace AirCooledProductSelectSystem.Models.Internationalization

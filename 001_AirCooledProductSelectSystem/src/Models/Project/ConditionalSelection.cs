@@ -1,24 +1,18 @@
 #pragma warning disable
 using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
-using AirCooledProductSelectSystem.Controls.ModelButton;
 using AirCooledProductSelectSystem.CustomControls;
 using AirCooledProductSelectSystem.CustomControls.Page;
-using AirCooledProductSelectSystem.DataAccess;
 using AirCooledProductSelectSystem.Enums;
 using AirCooledProductSelectSystem.Models.Project.BindModels;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
-using AirCooledProductSelectSystem.Utility.WaterSelect;
 using AirCooledProductSelectSystem.ViewModels;
 using AirCooledProductSelectSystem.Views;
-using AirCooledProductSelectSystem.Views.NoButtonViews;
 using Microsoft.Practices.Prism.Commands;
 using ALRITRA;
 using ALRITRA.Dtos;
 using ALRITRA.Enums;
-using ALRITRA.Key;
-using ALRITRA.Messages;
 using ALRITRA.ValueObjects;
 using Microsoft.Win32;
 using System;

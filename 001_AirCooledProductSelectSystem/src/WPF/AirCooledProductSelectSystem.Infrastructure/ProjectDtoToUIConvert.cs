@@ -1,5 +1,4 @@
 using AirCooledProductSelectSystem.CustomControls;
-using AirCooledProductSelectSystem.Dict;
 using AirCooledProductSelectSystem.Models;
 using AirCooledProductSelectSystem.Models.Project;
 using AirCooledProductSelectSystem.Models.Project.BindModels;
@@ -7,7 +6,6 @@ using AirCooledProductSelectSystem.Models.Project.MachineView;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;
-using AirCooledProductSelectSystem.ViewModels.Project;
 using AutoMapper;
 using log4net;
 using ALRITRA.Dtos;

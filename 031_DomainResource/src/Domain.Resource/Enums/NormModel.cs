@@ -8,6 +8,7 @@ namespace ALRITRA.Enums
         Refrigeration = 0x01,
         Heating = 0x02,
 
-        Cooling = Refrigeration
+        Cooling = Refrigeration,
+        HeatSupply = Heating
     }
 }

@@ -1,5 +1,4 @@
 using AirCooledProductSelectSystem.Command;
-using AirCooledProductSelectSystem.Controls.MachineSelectView.SelectedProductView;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,7 +14,6 @@ using System.Collections.Generic;
 using AirCooledProductSelectSystem.Views.Detaileds;
 using System.Windows.Forms.VisualStyles;
 using AirCooledProductSelectSystem.CustomControls;
-using AirCooledProductSelectSystem.Models.Resource;
 using log4net;
 using MachineViewResultData = AirCooledProductSelectSystem.Controls.MachineSelectView.SelectedProductView.MachineViewResultData;
 using MachineInfo = ALRITRA.ValueObjects.MachineInfo;
@@ -26,7 +24,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using AutoMapper;
-using AirCooledProductSelectSystem.Views.Pages;
 
 namespace AirCooledProductSelectSystem.Models.Project
 {

@@ -1,13 +1,10 @@
 using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
-using AirCooledProductSelectSystem.General;
-using AirCooledProductSelectSystem.Log;
 using AirCooledProductSelectSystem.Models.Project.BindModels;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.Views.Detaileds;
-using AirCooledProductSelectSystem.Views.Windows;
 using ALRITRA.Dtos;
 using ALRITRA.ValueObjects;
 using Microsoft.Practices.Prism.Commands;

@@ -5,18 +5,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Threading.Tasks;
 using System.ComponentModel;
-using ALRITRA.Application;
 using AirCooledProductSelectSystem.Basics.Helpers;
-using AirCooledProductSelectSystem.Properties;
-using ALRITRA.Application.Dtos;
 using ALRITRA.Enums;
 using AirCooledProductSelectSystem.Command;
 using ALRITRA.Dtos;
-using AirCooledProductSelectSystem.Wrokspace;
 using AirCooledProductSelectSystem.CustomControls;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using ALRITRA.ValueObjects;
-using AirCooledProductSelectSystem.Model;
 
 namespace AirCooledProductSelectSystem.Models.Project
 {

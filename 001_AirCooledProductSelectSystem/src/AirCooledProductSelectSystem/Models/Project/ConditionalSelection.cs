@@ -2,7 +2,6 @@ using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
 using AirCooledProductSelectSystem.Entities;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
-using AirCooledProductSelectSystem.Properties.Langs;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;

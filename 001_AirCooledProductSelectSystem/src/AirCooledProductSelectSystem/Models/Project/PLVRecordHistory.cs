@@ -1,19 +1,12 @@
-using AirCooledProductSelectSystem.ControlModel;
 using ALRITRA.Enums;
-using ALRITRA.Application;
-using AirCooledProductSelectSystem.Properties;
 using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
-using AirCooledProductSelectSystem.Models.DataGrid;
-using AirCooledProductSelectSystem.Unitys.Extension;
-using ALRITRA.Domain.Unit;
 using AirCooledProductSelectSystem.Entities;
 using AirCooledProductSelectSystem.CustomControls;
 using System;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using System.Collections.Generic;
 using Visifire.Charts;
-using AirCooledProductSelectSystem.Wrokspace;
 
 namespace AirCooledProductSelectSystem.Models.Project
 {

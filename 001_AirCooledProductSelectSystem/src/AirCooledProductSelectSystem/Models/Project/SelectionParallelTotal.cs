@@ -1,4 +1,3 @@
-using AirCooledProductSelectSystem.DataModel;
 using ALRITRA.Enums;
 using System;
 

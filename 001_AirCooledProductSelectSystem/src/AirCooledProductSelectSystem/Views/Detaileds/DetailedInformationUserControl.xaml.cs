@@ -1,7 +1,4 @@
-using ALRITRA.Event;
-using ALRITRA.Exceptions;
 using ALRITRA.ValueObjects;
-using ALRITRA.ValueObjects.ProjectManage;
 
 using Microsoft.Win32;
 using System.Windows;

@@ -1,5 +1,3 @@
-using ALRITRA.CaluEvent;
-using ALRITRA.Mapping;
 using System.Windows;
 using System.Windows.Controls;
 using Visifire.Charts;

@@ -1,4 +1,3 @@
-using ALRITRA.CaluEvent;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 using ALRITRA.Dtos;
 using ALRITRA.ValueObjects;
-using ALRITRA.ValueObjects.ValidationTips;
 using Autofac;
 using AutoMapper;
 using AirCooledProductSelectSystem.Basics.Models;
@@ -10,7 +9,6 @@ using AirCooledProductSelectSystem.Models.Project.BindModels;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
 using AirCooledProductSelectSystem.NPOIUtil;
 using AirCooledProductSelectSystem.Utility;
-using AirCooledProductSelectSystem.Utility.UnitConvertor;
 using AirCooledProductSelectSystem.ViewModels;
 using AirCooledProductSelectSystem.Views;
 

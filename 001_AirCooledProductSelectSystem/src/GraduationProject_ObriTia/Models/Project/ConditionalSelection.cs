@@ -4,7 +4,6 @@ using AirCooledProductSelectSystem.Models.Project.BindModels;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;
-using AirCooledProductSelectSystem.ViewModels.Project;
 using log4net;
 using ALRITRA.Dtos;
 using ALRITRA.ValueObjects;

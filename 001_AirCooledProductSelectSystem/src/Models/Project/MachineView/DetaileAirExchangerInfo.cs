@@ -1,4 +1,3 @@
-using AirCooledProductSelectSystem.Models.Project.PrintBusiness;
 using AirCooledProductSelectSystem.Utility;
 using ALRITRA.Dtos;
 using System;

@@ -1,14 +1,8 @@
 using AirCooledProductSelectSystem.Enums;
-using AirCooledProductSelectSystem.UIModels;
 using AirCooledProductSelectSystem.Utility;
-using ALRITRA.Domain.ProjectManage.Entities;
 using System;
 using ALRITRA.Dtos;
-using AirCooledProductSelectSystem.Model;
-using AirCooledProductSelectSystem.CommonData;
 using ALRITRA.Enums;
-using ALRITRA.Application.IAccredit;
-using ALRITRA.Application.ICalculate;
 using AirCooledProductSelectSystem.UIData;
 
 namespace AirCooledProductSelectSystem.Models.Project.MachineView

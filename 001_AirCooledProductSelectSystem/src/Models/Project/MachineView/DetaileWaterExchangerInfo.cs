@@ -1,14 +1,9 @@
-using AirCooledProductSelectSystem.CommonData;
 using AirCooledProductSelectSystem.Enums;
-using AirCooledProductSelectSystem.UIModels;
 using AirCooledProductSelectSystem.Utility;
-using ALRITRA.Domain.ProjectManage.Entities;
 using System.Linq;
-using AirCooledProductSelectSystem.Model;
 using AirCooledProductSelectSystem.UIData;
 using ALRITRA.Dtos;
 using System;
-using AirCooledProductSelectSystem.Helper;
 using ALRITRA.Enums;
 
 namespace AirCooledProductSelectSystem.Models.Project.MachineView

@@ -1,10 +1,5 @@
-using AirCooledProductSelectSystem.MachineBillViewControl;
-using AirCooledProductSelectSystem.MachineViewControl;
-using AirCooledProductSelectSystem.Resource;
 using AirCooledProductSelectSystem.Utility;
-using ALRITRA.Domain.WSRsp;
 using ALRITRA.Dtos;
-using ALRITRA.Singletons;
 using ALRITRA.ValueObjects;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using AirCooledProductSelectSystem.Command;
 using AirCooledProductSelectSystem.Models;
 using AirCooledProductSelectSystem.Utility;
 using Microsoft.Practices.Prism.Commands;
-using ALRITRA.Domain.ProjectManage;
 using System.Windows.Input;
 
 namespace AirCooledProductSelectSystem.ViewModels

@@ -1,7 +1,6 @@
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Enums;
 using AirCooledProductSelectSystem.Utility;
-using AirCooledProductSelectSystem.Models.MachineView;
 using ALRITRA.Dtos;
 
 namespace AirCooledProductSelectSystem.Models.Project.MachineView

@@ -330,5 +330,18 @@ namespace AirCooledProductSelectSystem.Models.Internationalization
                 RegisterPropertyChanged(nameof(F_UploadLicenseRestPWD));
             }
         }
+        /// <summary>
+        /// 两次输入的密码不一致
+        /// </summary>
+        private static string _F_PasswordInconsistent = "两次输入的密码不一致";
+        public static string F_PasswordInconsistent
+        {
+            get => _F_PasswordInconsistent;
+            set
+            {
+                _F_PasswordInconsistent = value;
+                RegisterPropertyChanged(nameof(F_PasswordInconsistent));
+            }
+        }
     }
 }

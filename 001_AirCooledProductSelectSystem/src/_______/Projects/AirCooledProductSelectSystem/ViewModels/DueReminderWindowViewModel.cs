@@ -1,6 +1,5 @@
 using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
-using ALRITRA.Domain;
 using Microsoft.Practices.Prism.Commands;
 using System.Windows;
 using System.Windows.Input;

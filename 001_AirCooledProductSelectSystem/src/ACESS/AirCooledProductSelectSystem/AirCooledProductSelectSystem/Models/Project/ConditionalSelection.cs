@@ -1,11 +1,8 @@
 using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Models.Project.MachineView;
-using AirCooledProductSelectSystem.Msg;
 using AirCooledProductSelectSystem.NPOIUtil;
-using AirCooledProductSelectSystem.NPOIUtil.MicWordUtil;
+using static AirCooledProductSelectSystem.NPOIUtil.MicWordUtil;
 using AirCooledProductSelectSystem.Utility;
-using ALRITRA.Application.IUnit;
-using ALRITRA.Domain;
 using ALRITRA.Dtos;
 using ALRITRA.Enums;
 using ALRITRA.ValueObjects;

@@ -1,4 +1,3 @@
-using AirCooledProductSelectSystem.Models.Resource;
 using AirCooledProductSelectSystem.UIData;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using AirCooledProductSelectSystem.Utility;
 using ALRITRA.Dtos;
 using ALRITRA.ValueObjects;
 using ALRITRA.Enums;
-using ALRITRA.Domain.Shared;
 
 namespace AirCooledProductSelectSystem.Models.Project.MachineView
 {
