@@ -12,6 +12,9 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 集成式水利模块
         /// </summary>
-        HydraulicModule = 1
+        HydraulicModule = 1,
+        Refrigerate = HeatRecovery,
+        WaterpowerSystem = HydraulicModule,
+        ModularHydraulicUnit = HydraulicModule
     }
 }

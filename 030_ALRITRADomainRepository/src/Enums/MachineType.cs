@@ -7,5 +7,7 @@ namespace ALRITRA.Enums
     {
         Cold = 1,
         HeatPump = 2,
+        CoolingOnly = Cold,
+        AirCooledHotPum = HeatPump
     }
 }

@@ -12,6 +12,7 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 三相
         /// </summary>
-        Triphase = 2
+        Triphase = 2,
+        SinglePhase = Phase
     }
 }

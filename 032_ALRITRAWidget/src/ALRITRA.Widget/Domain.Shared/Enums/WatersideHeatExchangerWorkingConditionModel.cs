@@ -42,6 +42,8 @@ namespace ALRITRA.Enums
         /// 给定出水温度与水流量
         /// </summary>
         FixOutletWaterTemperatureAndWaterFlow = WaterFlow,
-        进水温差模式 = WaterFlow
+        进水温差模式 = WaterFlow,
+        OutletTemperature = WaterInletTemperature,
+        FlowRate = WaterFlow
     }
 }

@@ -35,6 +35,12 @@ namespace ALRITRA.Enums
         BAC = RefrigerationAndHeating,
         定频风水 = Refrigeration,
         变频风水 = Heating,
-        变频水水 = RefrigerationAndHeating
+        变频水水 = RefrigerationAndHeating,
+        Both = RefrigerationAndHeating,
+        CoolingHeatPump = RefrigerationAndHeating,
+        HeatingAndCooling = RefrigerationAndHeating,
+        HeatPump = Heating,
+        HotWaterOnly = Heating,
+        CoolingOnly = Refrigeration
     }
 }
