@@ -209,6 +209,15 @@ namespace ALRITRA
             CreateMap<Dtos.MachineParamValueDto, Entities.MainEntities.MachineParamValue>();
             CreateMap<Entities.MainEntities.VoltageSupply, Dtos.VoltageSupplyDto>();
             CreateMap<Dtos.VoltageSupplyDto, Entities.MainEntities.VoltageSupply>();
+            CreateMap<Entities.MainEntities.Brand, Dtos.BrandDto>();
+            CreateMap<Dtos.BrandDto, Entities.MainEntities.Brand>();
+            CreateMap<Entities.MainEntities.DirtCorrect, Dtos.DirtCorrectDto>();
+            CreateMap<Entities.MainEntities.FlowCorrect, Dtos.FlowCorrectDto>();
+            CreateMap<Entities.MainEntities.MachineWaterCurve, Dtos.MachineWaterCurveDto>();
+            CreateMap<Entities.MainEntities.MachineWaterpower, Dtos.MachineWaterpowerDto>();
+            CreateMap<Entities.MainEntities.MachineNoise, Dtos.MachineNoiseDto>();
+            CreateMap<Entities.MainEntities.MachineNspScop, Dtos.MachineNspScopDto>();
+            CreateMap<Entities.MainEntities.MachineIplv, Dtos.MachineIplvDto>();
         }
 
         private void CreateUnitMaps()
