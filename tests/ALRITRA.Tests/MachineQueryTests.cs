@@ -76,7 +76,8 @@ namespace ALRITRA.Tests
 
             var big = machines.GetMachine(3);
             Assert.Equal(44.72m, big.BaseRatedFlow);
-            Assert.Equal(new[] { CapacityRegulator.EEV_Expansion_Valve }, big.ObjEnergyControl);
+            Assert.Equal(new[] { CapacityRegulator.Bypass_Valve }, big.ObjEnergyControl);
+            Assert.True(big.ObjIsBp);
             Assert.Equal(new[] { 380, 400, 415 }, big.ObjSupplyVoltage);
             Assert.Equal(new[] { "Water", "EthyleneGlycol" }, big.ObjSecondaryRefrigerant);
             Assert.True(big.ObjHaveHydraulicModule);
@@ -147,10 +148,10 @@ namespace ALRITRA.Tests
             var crew = app.Resolve<IMachineBrandCrewModelApplicationService>();
             var machines = app.Resolve<IMachineApplicationService>().GetMachines().ToArray();
             Assert.Equal(98000m, crew.GetMachineBrandCrewModel(1).Price);
-            Assert.Equal("ACM260H", Assert.Single(crew.GetMachineBrandCrewModels(new[] { new SeriesDto { Id = 2 } })).CrewModel);
-            Assert.Equal(1, Assert.Single(crew.GetMachineBrandCrewModels(machines[2])).Type);
-            Assert.Equal(3, crew.GetMachineBrandCrewModels(machines).Count);
-            Assert.Equal(3, crew.GetMachineBrandCrewModels(new BrandDto { Id = 1 }).Count);
+            Assert.Equal(new[] { "ACM260H", "ACM200H", "ACM260HS" }, crew.GetMachineBrandCrewModels(new[] { new SeriesDto { Id = 2 } }).Select(o => o.CrewModel));
+            Assert.Equal(new[] { 2, 1, 1 }, crew.GetMachineBrandCrewModels(machines[2]).Select(o => o.Type));
+            Assert.Equal(5, crew.GetMachineBrandCrewModels(machines).Count);
+            Assert.Equal(5, crew.GetMachineBrandCrewModels(new BrandDto { Id = 1 }).Count);
         }
 
         [Fact]

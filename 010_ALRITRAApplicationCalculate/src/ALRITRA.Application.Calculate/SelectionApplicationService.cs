@@ -90,7 +90,7 @@ namespace ALRITRA.ApplicationServices
                                 unit.IPLVH = scaleA.Value * scopA.BaseScop + scaleB.Value * scopB.BaseScop;
                             }
                         }
-                        else if (dto.SelectionWorkingCondition.NormH == "GB/25127")
+                        else if (dto.SelectionWorkingCondition.NormH == "GB/T25127")
                         {
                             if (unit.UnitCalculateHA.Chspf.HasValue && unit.UnitCalculateHB.Chspf.HasValue)
                             {
@@ -115,7 +115,7 @@ namespace ALRITRA.ApplicationServices
                                 unit.IPLVH = scop.BaseScop;
                             }
                         }
-                        else if (dto.SelectionWorkingCondition.NormH == "GB/25127")
+                        else if (dto.SelectionWorkingCondition.NormH == "GB/T25127")
                         {
                             if (unit.UnitCalculateH.Chspf.HasValue)
                             {

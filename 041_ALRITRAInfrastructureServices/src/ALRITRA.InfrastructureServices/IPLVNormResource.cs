@@ -22,7 +22,7 @@ namespace ALRITRA.InfrastructureServices
                 SaveName = "IPLV (GB)",
                 Name = "GB/T18430.1",
                 Load = 100M,
-                Weight = 0.23M,
+                Weight = 0.023M,
                 OutletWaterTemperature = 7M,
                 EnvironmentTemperature = 35M,
                 FlowCoefficient = 0.172M,
@@ -188,7 +188,7 @@ namespace ALRITRA.InfrastructureServices
                 SecondaryRefrigerantConcentration = 0M
             });
 
-            if (!System.IO.File.Exists(ALRITRAConsts.IPLVNormFile))
+            if (!System.IO.File.Exists(_resourceFile))
             {
                 base.SaveResource(iPLVNorms);
             }

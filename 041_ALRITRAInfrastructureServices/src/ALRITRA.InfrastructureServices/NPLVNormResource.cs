@@ -82,7 +82,7 @@ namespace ALRITRA.InfrastructureServices
                 Weight = 0.12M
             });
 
-            if (!System.IO.File.Exists(ALRITRAConsts.NPLVNormFile))
+            if (!System.IO.File.Exists(_resourceFile))
             {
                 base.SaveResource(nNLVNorms);
             }

@@ -258,7 +258,7 @@ namespace ALRITRA.InfrastructureServices
 
 
 
-            if (!System.IO.File.Exists(ALRITRAConsts.NormFile))
+            if (!System.IO.File.Exists(_resourceFile))
             {
                 base.SaveResource(norms);
             }

@@ -11,10 +11,10 @@ namespace ALRITRA.InfrastructureServices
     {
         private readonly IFileTools _fileTools;
         private readonly IMd5 _md5;
-        private readonly string _resourceFile;
+        protected readonly string _resourceFile;
         public Resource(string resourceFile, IFileTools fileTools, IMd5 md5)
         {
-            this._resourceFile = $"{ALRITRAConsts.AppData}\\Resources\\{ALRITRAConsts.ResourceVer}\\{resourceFile}";
+            this._resourceFile = System.IO.Path.Combine(ALRITRAConsts.AppData, "Resources", ALRITRAConsts.ResourceVer, resourceFile);
             this._fileTools = fileTools;
             this._md5 = md5;
         }
