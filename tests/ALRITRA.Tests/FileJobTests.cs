@@ -69,6 +69,38 @@ namespace ALRITRA.Tests
         }
 
         [Fact]
+        public void Crew_model_prices_are_saved_to_the_database_and_read_back()
+        {
+            using var app = TestContainer.Licensed(TestAccredit.For(1, new[] { 1, 2 }));
+            var prices = app.Resolve<ICrewModelPriceApplicationService>();
+            var all = prices.GetCrewModelPrices();
+            var acs = all.Single(o => o.CrewModel == "ACS065H");
+            Assert.Equal(98000M, acs.Price);
+
+            acs.Price = 101000M;
+            Assert.Equal(1, prices.SaveCrewModelPricesAsync(new[] { acs }).Result);
+
+            var again = prices.GetCrewModelPricesAsync().Result;
+            Assert.Equal(101000M, again.Single(o => o.CrewModel == "ACS065H").Price);
+            Assert.Equal("GB/T25127", again.Single(o => o.CrewModel == "ACM260HS").AuthIso);
+            Assert.Equal("GB/T18430.1", again.Single(o => o.CrewModel == "ACS065H").AuthIso);
+        }
+
+        [Fact]
+        public void The_saved_brand_is_read_back_from_the_database()
+        {
+            using var app = TestContainer.Licensed(TestAccredit.For(1, new[] { 1, 2 }));
+            var brand = app.Resolve<IBrandSettingApplicationService>();
+            ALRITRAConsts.BrandId = 0;
+
+            brand.SaveBrand(new BrandDto { Id = 1 });
+            ALRITRAConsts.BrandId = 0;
+
+            Assert.Equal("ALRITRA", brand.ReadBrandAsync().Result.Name);
+            Assert.Equal(1, ALRITRAConsts.BrandId);
+        }
+
+        [Fact]
         public void Settings_are_read_back_as_saved()
         {
             using var app = new TestContainer();
@@ -88,6 +120,7 @@ namespace ALRITRA.Tests
         {
             using var app = new TestContainer();
             var language = app.Resolve<ILanguageApplicationService>();
+            Assert.Equal(new[] { "zh_CN", "en" }, language.GetLanguages());
             language.ChangeLanguage("language.en");
 
             Assert.Equal("V.Menu.Project", language.GetValue("V.Menu.Project").Value);
