@@ -148,6 +148,11 @@ namespace ALRITRA.Tests
             Assert.Equal("ACM200H", standard.MachineBrandCrewModel.CrewModel);
             Assert.Equal(195m, standard.UnitCalculate.QrWater);
             Assert.Equal(75m, standard.UnitCalculate.LoadOrHz);
+
+            // 制热的标准机型按制热工况（环境 7 ℃、出水 45 ℃）计算
+            var heating = selection.GetStandardMachineAsync(Unit(selection, Input(WorkingConditionModel.Heating, 200), "ACM260H")).Result;
+            Assert.Equal("ACM260HS", heating.MachineBrandCrewModel.CrewModel);
+            Assert.Equal(275m, heating.UnitCalculateH.QrWater);
         }
 
         [Fact]

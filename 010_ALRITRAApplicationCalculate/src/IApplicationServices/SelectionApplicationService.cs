@@ -119,10 +119,10 @@ namespace ALRITRA.ApplicationServices
                                 IsHot = true,
                                 Capacity = ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.Capacity,
                                 Elevation = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.Elevation,
-                                EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature.Value,
+                                EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature.Value,
                                 FlowCoefficient = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FlowCoefficientH,
                                 IsBp = false,
-                                OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature.Value,
+                                OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH.Value,
                                 Performances = ret.MachinePerformancesH.Select(o => new Performance
                                 {
                                     MachineId = o.MachineId,
@@ -161,8 +161,8 @@ namespace ALRITRA.ApplicationServices
                             var dto = await GetUnitCalculateValueObjectAsync(calculateUnitDto);
                             ret.UnitCalculateH = null;
                             if (dto != null
-                                && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MinCapacity
-                                && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MaxCapacity
+                                && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MinCapacity
+                                && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MaxCapacity
                                 )
                             {
                                 ret.UnitCalculateH = dto;
@@ -252,10 +252,10 @@ namespace ALRITRA.ApplicationServices
                                             IsHot = true,
                                             Capacity = ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.Capacity,
                                             Elevation = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.Elevation,
-                                            EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature.Value,
+                                            EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature.Value,
                                             FlowCoefficient = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FlowCoefficientH,
                                             IsBp = false,
-                                            OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature.Value,
+                                            OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH.Value,
                                             Performances = ret.MachinePerformancesH.Select(o => new Performance
                                             {
                                                 MachineId = o.MachineId,
@@ -321,10 +321,10 @@ namespace ALRITRA.ApplicationServices
                                     IsHot = true,
                                     Capacity = ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.Capacity,
                                     Elevation = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.Elevation,
-                                    EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature.Value,
+                                    EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature.Value,
                                     FlowCoefficient = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FlowCoefficientH,
                                     IsBp = false,
-                                    OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature.Value,
+                                    OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH.Value,
                                     Performances = ret.MachinePerformancesH.Select(o => new Performance
                                     {
                                         MachineId = o.MachineId,
@@ -363,8 +363,8 @@ namespace ALRITRA.ApplicationServices
                                 var dto = await GetUnitCalculateValueObjectAsync(calculateUnitDto);
                                 ret.UnitCalculateH = null;
                                 if (dto != null
-                                    && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MinCapacity
-                                    && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MaxCapacity
+                                    && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MinCapacity
+                                    && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MaxCapacity
                                     )
                                 {
                                     ret.UnitCalculateH = dto;
@@ -454,12 +454,12 @@ namespace ALRITRA.ApplicationServices
                         var calculateUnitDto = new UnitCalculateDto
                         {
                             IsHot = true,
-                            Capacity = ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.Capacity,
+                            Capacity = ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.Capacity,
                             Elevation = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.Elevation,
-                            EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature.Value,
-                            FlowCoefficient = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FlowCoefficient,
+                            EnvironmentTemperature = ret.SelectionWorkingCondition.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature.Value,
+                            FlowCoefficient = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FlowCoefficientH,
                             IsBp = false,
-                            OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature.Value,
+                            OutletWaterTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH.Value,
                             Performances = ret.MachinePerformancesH.Select(o => new Performance
                             {
                                 MachineId = o.MachineId,
@@ -477,11 +477,11 @@ namespace ALRITRA.ApplicationServices
                             FoulingFactor = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FoulingFactor,
                             SecondaryRefrigerant = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.SecondaryRefrigerant,
                             SecondaryRefrigerantConcentration = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.SecondaryRefrigerantConcentration,
-                            WaterFlow = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WaterFlow,
-                            WaterInletTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WaterInletTemperature,
+                            WaterFlow = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WaterFlowH,
+                            WaterInletTemperature = ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WaterInletTemperatureH,
                             MachineLoadOrHz = machinebrandcrewmodel.Frequency
                         };
-                        switch (ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WatersideHeatExchangerWorkingConditionModel)
+                        switch (ret.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.WatersideHeatExchangerWorkingConditionModelH)
                         {
                             case WatersideHeatExchangerWorkingConditionModel.进水出水模式:
                                 calculateUnitDto.Mode = UnitCalculateMode.进水出水模式;
@@ -498,8 +498,8 @@ namespace ALRITRA.ApplicationServices
                         var dto = await GetUnitCalculateValueObjectAsync(calculateUnitDto);
                         ret.UnitCalculateH = null;
                         if (dto != null
-                            && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MinCapacity
-                            && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacity.MaxCapacity
+                            && dto.QcBrine >= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MinCapacity
+                            && dto.QcBrine <= ret.SelectionWorkingCondition.SelectionCriteria.SelectionCapacityH.MaxCapacity
                             )
                         {
                             ret.UnitCalculateH = dto;
