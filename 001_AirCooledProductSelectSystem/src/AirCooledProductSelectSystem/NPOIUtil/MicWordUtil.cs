@@ -18,7 +18,6 @@ using AirCooledProductSelectSystem.Models.Project.Attribute;
 using System.Windows.Threading;
 using AirCooledProductSelectSystem.CustomControls;
 using System.Windows.Interactivity;
-using NPOI;
 
 namespace AirCooledProductSelectSystem.NPOIUtil
 {

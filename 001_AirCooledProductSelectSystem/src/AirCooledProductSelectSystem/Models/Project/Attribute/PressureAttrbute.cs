@@ -22,5 +22,16 @@ namespace AirCooledProductSelectSystem.Models.Project.Attribute
             set { _controlType = value; }
         }
         public string PrintAttribute { get; set; }
+
+        /// <summary>
+        /// 压力/压差量度
+        /// </summary>
+        public static class GetCorrectPressure
+        {
+            /// <summary>
+            /// 量度选择（下拉框），报表中不打印
+            /// </summary>
+            public const ControlType Measuring = ControlType.Combox;
+        }
     }
 }
