@@ -11,5 +11,10 @@ namespace ALRITRA.Enums
         /// 顺德
         /// </summary>
         ShunDe = 2,
+        /// <summary>
+        /// 生产基地的其它叫法：华东（重庆基地）、华南（顺德基地）
+        /// </summary>
+        ChinaEast = ChongQing,
+        ChinaSouth = ShunDe,
     }
 }

@@ -14,6 +14,7 @@ namespace ALRITRA.Enums
         /// </summary>
         HydraulicModule = 1,
         Refrigerate = HeatRecovery,
+        Cooling = HeatRecovery,
         WaterpowerSystem = HydraulicModule,
         ModularHydraulicUnit = HydraulicModule
     }

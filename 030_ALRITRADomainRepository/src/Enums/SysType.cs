@@ -20,6 +20,7 @@ namespace ALRITRA.Enums
         ALRITRAParallelModule = DoubleCombo,
         SystemAssembly = DoubleCombo,
         CGS = DoubleCombo,
-        单双机头系统机 = DoubleCombo
+        单双机头系统机 = DoubleCombo,
+        Heat = DoubleCombo
     }
 }

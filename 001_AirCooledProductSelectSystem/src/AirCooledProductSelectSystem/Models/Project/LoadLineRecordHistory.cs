@@ -21,7 +21,7 @@ public class LoadLineRecordHistory
         /// <summary>
         /// 机种
         /// </summary>
-        public Enums.EnumConditionModel LoadLineModelIndex{get;set;}
+        public EnumConditionModel LoadLineModelIndex{get;set;}
 
         /// <summary>
         /// 备注

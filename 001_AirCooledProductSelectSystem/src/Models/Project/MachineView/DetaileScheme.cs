@@ -88,13 +88,13 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                 if (this.selectionUnit.SelectionWorkingCondition.Model == WorkingConditionModel.HeatingCondition)
                 {
                     _TotalCap.Title = this._language.GetLangText("F_TotalHeatingCapacity");
-                    HeatingCapacityValueObjectDto heatingCapacity = this._unitConvert.HeatingCapacityCastTo(this.selectionParallelTotal.TotalCap, "kW", ALRITRA.Enums.EngineeringUnit.HeatingCapacity);
+                    HeatingCapacityValueObjectDto heatingCapacity = this._unitConvert.HeatingCapacityCastTo(this.selectionParallelTotal.TotalCap, "kW", EngineeringUnit.HeatingCapacity);
                     _TotalCap.Data = heatingCapacity.ValidBitValueUnitText();
                 }
                 else
                 {
                     _TotalCap.Title = this._language.GetLangText("F_TotalCoolingCapacity");
-                    RefrigeratingCapacityValueObjectDto refrigeratingCapacity = this._unitConvert.RefrigeratingCapacityCastTo(this.selectionParallelTotal.TotalCap, "kW", ALRITRA.Enums.EngineeringUnit.RefrigeratingCapacity);
+                    RefrigeratingCapacityValueObjectDto refrigeratingCapacity = this._unitConvert.RefrigeratingCapacityCastTo(this.selectionParallelTotal.TotalCap, "kW", EngineeringUnit.RefrigeratingCapacity);
                     _TotalCap.Data = refrigeratingCapacity.ValidBitValueUnitText();
                 }
                 return _TotalCap;
@@ -109,7 +109,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
             get
             {
                 _TotalPowerConsumption.Title = this._language.GetLangText("C_TotalPowerConsumption");
-                PowerValueObjectDto power = this._unitConvert.PowerCastTo(this.selectionParallelTotal.TotalPowerConsumption, "kW", ALRITRA.Enums.EngineeringUnit.Power);
+                PowerValueObjectDto power = this._unitConvert.PowerCastTo(this.selectionParallelTotal.TotalPowerConsumption, "kW", EngineeringUnit.Power);
                 _TotalPowerConsumption.Data = power.ValidBitValueUnitText();
                 return _TotalPowerConsumption;
             }
@@ -170,7 +170,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
         {
             get
             {
-                AcreageValueObjectDto acreage = this._unitConvert.AcreageCastTo(this.selectionParallelTotal.totalArea, "mm2", ALRITRA.Enums.EngineeringUnit.Acreage);
+                AcreageValueObjectDto acreage = this._unitConvert.AcreageCastTo(this.selectionParallelTotal.totalArea, "mm2", EngineeringUnit.Acreage);
                 _totalArea.Data = acreage.ValueUnitText();
                 _totalArea.Title = this._language.GetLangText("F_TotalArea");
                 return _totalArea;

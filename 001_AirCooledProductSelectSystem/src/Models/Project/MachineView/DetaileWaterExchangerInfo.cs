@@ -153,7 +153,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.Machine.WaterHeatExchangePipeDiameter.HasValue && selectionUnit.Machine.WaterHeatExchangePipeDiameter.Value>0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatExchangePipeDiameter.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatExchangePipeDiameter.Value, "mm", EngineeringUnit.Length);
                             _DiameterOfHeatExchangePipe.Data = length.AfterValidBitValueUnitText();
                         }
                         else
@@ -168,7 +168,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.MachineA.WaterHeatExchangePipeDiameter.HasValue && selectionUnit.MachineA.WaterHeatExchangePipeDiameter.Value > 0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatExchangePipeDiameter.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatExchangePipeDiameter.Value, "mm", EngineeringUnit.Length);
                             _DiameterOfHeatExchangePipe.Data = length.AfterValidBitValueUnitText();
                         }
                         else
@@ -240,7 +240,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.Machine.WaterHeatWallThickness.HasValue && selectionUnit.Machine.WaterHeatWallThickness.Value > 0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatWallThickness.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatWallThickness.Value, "mm", EngineeringUnit.Length);
                             _WaterHeatWallThickness.Data = length.AfterValidBitValueUnitText();
                         }
                         else
@@ -255,7 +255,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.MachineA.WaterHeatWallThickness.HasValue && selectionUnit.MachineA.WaterHeatWallThickness.Value > 0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatWallThickness.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatWallThickness.Value, "mm", EngineeringUnit.Length);
                             _WaterHeatWallThickness.Data = length.AfterValidBitValueUnitText();
                         }
                         else
@@ -310,7 +310,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.Machine.WaterHeatShellLength.HasValue && selectionUnit.Machine.WaterHeatShellLength.Value > 0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatShellLength.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto length = this._unitConvert.LengthCastTo(selectionUnit.Machine.WaterHeatShellLength.Value, "mm", EngineeringUnit.Length);
                             _ShellLength.Data = length.AfterValidBitValueUnitText();
                         }
                         else
@@ -326,8 +326,8 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                         if (selectionUnit.MachineA.WaterHeatShellLength.HasValue && selectionUnit.MachineA.WaterHeatShellLength.Value > 0
                             && selectionUnit.MachineB.WaterHeatShellLength.HasValue && selectionUnit.MachineB.WaterHeatShellLength.Value > 0)
                         {
-                            ALRITRA.Dtos.LengthValueObjectDto lengthA = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatShellLength.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
-                            ALRITRA.Dtos.LengthValueObjectDto lengthB = this._unitConvert.LengthCastTo(selectionUnit.MachineB.WaterHeatShellLength.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto lengthA = this._unitConvert.LengthCastTo(selectionUnit.MachineA.WaterHeatShellLength.Value, "mm", EngineeringUnit.Length);
+                            ALRITRA.Dtos.LengthValueObjectDto lengthB = this._unitConvert.LengthCastTo(selectionUnit.MachineB.WaterHeatShellLength.Value, "mm", EngineeringUnit.Length);
                             _ShellLength.Data = lengthA.ValidBitValueUnitText() + UIConstant.DEF_PRINTSEPARATOR_UNIT + lengthB.AfterValidBitValueUnitText();
                         }
                         else
@@ -358,7 +358,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                 if (this.selectionUnit != null && this.selectionUnit.SelectionWorkingCondition != null
                     && this.selectionUnit.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition != null)
                 {
-                    ALRITRA.Dtos.FoulingFactorValueObjectDto foulingFactor = this._unitConvert.ScalingFactorCastTo(this.selectionUnit.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FoulingFactor, "m2*℃/kW", ALRITRA.Enums.EngineeringUnit.ScalingFactor);
+                    ALRITRA.Dtos.FoulingFactorValueObjectDto foulingFactor = this._unitConvert.ScalingFactorCastTo(this.selectionUnit.SelectionWorkingCondition.WatersideHeatExchangerWorkingCondition.FoulingFactor, "m2*℃/kW", EngineeringUnit.ScalingFactor);
                     _FoulingFactor.Data = foulingFactor.ValidBitValueUnitText(3);
                 }
                 return _FoulingFactor;
@@ -384,7 +384,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         if (selectionUnit.Machine.WaterHeatShellDiameter.HasValue && selectionUnit.Machine.WaterHeatShellDiameter.Value > 0)
                         {
-                            ALRITRA.Dtos.DiameterValueObjectDto diameter = this._unitConvert.DiameterCastTo(selectionUnit.Machine.WaterHeatShellDiameter.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Diameter);
+                            ALRITRA.Dtos.DiameterValueObjectDto diameter = this._unitConvert.DiameterCastTo(selectionUnit.Machine.WaterHeatShellDiameter.Value, "mm", EngineeringUnit.Diameter);
                             _ShellDiameter.Data = diameter.AfterValidBitValueUnitText();
                         }
                         else
@@ -400,8 +400,8 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                         if (selectionUnit.MachineA.WaterHeatShellDiameter.HasValue && selectionUnit.MachineA.WaterHeatShellDiameter.Value > 0
                             && selectionUnit.MachineB.WaterHeatShellDiameter.HasValue && selectionUnit.MachineB.WaterHeatShellDiameter.Value > 0)
                         {
-                            ALRITRA.Dtos.DiameterValueObjectDto diameterA = this._unitConvert.DiameterCastTo(selectionUnit.MachineA.WaterHeatShellDiameter.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Diameter);
-                            ALRITRA.Dtos.DiameterValueObjectDto diameterB = this._unitConvert.DiameterCastTo(selectionUnit.MachineB.WaterHeatShellDiameter.Value, sourceUnit: "mm", toCategory: ALRITRA.Enums.EngineeringUnit.Diameter);
+                            ALRITRA.Dtos.DiameterValueObjectDto diameterA = this._unitConvert.DiameterCastTo(selectionUnit.MachineA.WaterHeatShellDiameter.Value, "mm", EngineeringUnit.Diameter);
+                            ALRITRA.Dtos.DiameterValueObjectDto diameterB = this._unitConvert.DiameterCastTo(selectionUnit.MachineB.WaterHeatShellDiameter.Value, "mm", EngineeringUnit.Diameter);
                             _ShellDiameter.Data = diameterA.ValidBitValueUnitText() +  UIConstant.DEF_PRINTSEPARATOR_UNIT + diameterB.AfterValidBitValueUnitText();
                         }
                         else
@@ -507,7 +507,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                 {
                     if (this.selectionUnit != null && this.selectionUnit.Machine != null)
                     {
-                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacity = this._unitConvert.VolumeCastTo(this.selectionUnit.Machine.WaterHeatWaterCapacity, "m3", ALRITRA.Enums.EngineeringUnit.Volume);
+                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacity = this._unitConvert.VolumeCastTo(this.selectionUnit.Machine.WaterHeatWaterCapacity, "m3", EngineeringUnit.Volume);
                         if (waterCapacity != null)
                         {
                             _WaterCapacity.Data = waterCapacity.ValueUnitText();
@@ -519,8 +519,8 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     if (this.selectionUnit != null && this.selectionUnit.MachineA != null && this.selectionUnit.MachineB != null)
                     {
 
-                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacityA = this._unitConvert.VolumeCastTo(this.selectionUnit.MachineA.WaterHeatWaterCapacity, "m3", ALRITRA.Enums.EngineeringUnit.Volume);
-                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacityB = this._unitConvert.VolumeCastTo(this.selectionUnit.MachineB.WaterHeatWaterCapacity, "m3", ALRITRA.Enums.EngineeringUnit.Volume);
+                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacityA = this._unitConvert.VolumeCastTo(this.selectionUnit.MachineA.WaterHeatWaterCapacity, "m3", EngineeringUnit.Volume);
+                        ALRITRA.Dtos.VolumeValueObjectDto waterCapacityB = this._unitConvert.VolumeCastTo(this.selectionUnit.MachineB.WaterHeatWaterCapacity, "m3", EngineeringUnit.Volume);
                         if (waterCapacityA != null && waterCapacityB != null)
                         {
                             _WaterCapacity.Data = waterCapacityA.ParsDitValue() + UIConstant.DEF_PRINTSEPARATOR_UNIT + waterCapacityB.ValueUnitText();

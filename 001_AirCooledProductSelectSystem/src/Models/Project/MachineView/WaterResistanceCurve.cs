@@ -64,7 +64,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         #region 标准制冷/热泵机组
 
-                        List<DataSeries> dataPoints = (from m in selectionUnitDetail.MachineWaterCurves orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", AirCooledProductSelectSystem.Utility.EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", AirCooledProductSelectSystem.Utility.EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
+                        List<DataSeries> dataPoints = (from m in selectionUnitDetail.MachineWaterCurves orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
 
                         if (_DataPointsDic.Keys.Contains(ModuleFlag.Module1))
                         {
@@ -84,7 +84,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         #region 双工况 1模块系统
 
-                        List<DataSeries> dataPoints = (from m in selectionUnitDetail.MachineWaterCurvesA orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", AirCooledProductSelectSystem.Utility.EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", AirCooledProductSelectSystem.Utility.EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
+                        List<DataSeries> dataPoints = (from m in selectionUnitDetail.MachineWaterCurvesA orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
 
                         if (_DataPointsDic.Keys.Contains(ModuleFlag.Module1))
                         {
@@ -101,7 +101,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                     {
                         #region 双工况 2模块系统
 
-                        List<DataSeries> dataPoints1 = (from m in selectionUnitDetail.MachineWaterCurvesB orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", AirCooledProductSelectSystem.Utility.EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", AirCooledProductSelectSystem.Utility.EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
+                        List<DataSeries> dataPoints1 = (from m in selectionUnitDetail.MachineWaterCurvesB orderby m.WaterFlow select new DataSeries() { XValue = _unitConvert.VolumeFlowrateCastTo(m.WaterFlow, "m3/h", EngineeringUnit.VolumeFlowRate)?.Value, YValue = (double)_unitConvert.WaterPressureDropCastTo(m.WaterPressureDrop, "kPa", EngineeringUnit.WaterPressureDrop)?.Value }).OrderByDescending(m => m.YValue).ThenBy(m => m.XValue).ToList();
 
                         if (_DataPointsDic.Keys.Contains(ModuleFlag.Module2))
                         {

@@ -41,6 +41,10 @@ namespace ALRITRA.Enums
         HeatingAndCooling = RefrigerationAndHeating,
         HeatPump = Heating,
         HotWaterOnly = Heating,
-        CoolingOnly = Refrigeration
+        CoolingOnly = Refrigeration,
+        Speed = Refrigeration,
+        HeatingCondition = Heating,
+        ThermalModel = Heating,
+        WATER_HEATING = Heating
     }
 }

@@ -30,7 +30,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                 }
                 if (this.SeleSystemFlag == SeleSystemFlag.GeneralSystem)
                 {
-                    if (this.selectionUnit!=null && this.selectionUnit.Machine!=null && this.selectionUnit.BaseInfo.Functions.Contains(ALRITRA.Enums.MachineFunction.Cooling)
+                    if (this.selectionUnit!=null && this.selectionUnit.Machine!=null && this.selectionUnit.BaseInfo.Functions.Contains(ALRITRA.Enums.MachineFunction.WaterpowerSystem)
                        && this.selectionUnit.Machine.ObjHaveHydraulicModule)
                     {
                         _IsWaterModelVisibility = true;
@@ -38,7 +38,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                 }
                 else
                 {
-                    if (this.selectionUnit != null && this.selectionUnit.MachineA!=null && this.selectionUnit.BaseInfo.Functions.Contains(ALRITRA.Enums.MachineFunction.Cooling)
+                    if (this.selectionUnit != null && this.selectionUnit.MachineA!=null && this.selectionUnit.BaseInfo.Functions.Contains(ALRITRA.Enums.MachineFunction.WaterpowerSystem)
                        && this.selectionUnit.MachineA.ObjHaveHydraulicModule)
                     {
                         _IsWaterModelVisibility = true;
