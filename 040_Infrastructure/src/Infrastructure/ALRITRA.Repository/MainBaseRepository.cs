@@ -1,6 +1,7 @@
 using ALRITRA.IInfrastructureServices;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices
 {
@@ -17,6 +18,15 @@ namespace ALRITRA.InfrastructureServices
         public MainBaseRepository(IDbContext dbContext, string tableName, string[] fields, string primaryKeyName, string primaryKeyAlias)
             : base(dbContext, tableName, fields, primaryKeyName, primaryKeyAlias)
         {
+        }
+
+        /// <summary>
+        /// 按条件查询全部字段
+        /// </summary>
+        protected Task<IEnumerable<TEntity>> QueryWhereAsync(string where, object param)
+        {
+            SelectProperties(_fields, out string fields);
+            return QueryAsync("SELECT " + fields + " FROM " + _tableName + " WHERE " + where, param);
         }
 
         protected override void SelectProperties(string[] fieldArray, out string fields)

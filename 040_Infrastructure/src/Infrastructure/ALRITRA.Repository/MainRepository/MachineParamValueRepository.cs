@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
@@ -51,28 +50,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         {
             string paramTable = ALRITRAConsts.ConvertWord(MachineParam.TableName);
             return QueryWhereAsync(GetField("ParamId") + " IN (SELECT " + GetField("Id") + " FROM " + paramTable + " WHERE " + GetField("Key") + " = @key)", new { key = key });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<MachineParamValue>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<MachineParamValue> ret = null;
-            SelectProperties(MachineParamValue.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<MachineParamValue>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }

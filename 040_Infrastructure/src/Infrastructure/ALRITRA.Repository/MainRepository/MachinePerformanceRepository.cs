@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 using ALRITRA.Enums;
 
@@ -60,28 +59,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         public Task<IEnumerable<MachinePerformance>> GetListAsync(MachinePerformanceType type)
         {
             return QueryWhereAsync(GetField("Type") + " = @type", new { type = type });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<MachinePerformance>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<MachinePerformance> ret = null;
-            SelectProperties(MachinePerformance.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<MachinePerformance>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }

@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
@@ -37,28 +36,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         public Task<IEnumerable<Machine>> GetMachinesAsync(int[] series)
         {
             return QueryWhereAsync(GetField("BaseSeries") + " IN @series", new { series = series });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<Machine>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<Machine> ret = null;
-            SelectProperties(Machine.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<Machine>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }

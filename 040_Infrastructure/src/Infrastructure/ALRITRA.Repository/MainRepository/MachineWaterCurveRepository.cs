@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
@@ -35,28 +34,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         public Task<IEnumerable<MachineWaterCurve>> GetMachineWaterCurvesAsync(int machineId)
         {
             return QueryWhereAsync(GetField("MachineId") + " = @machineId", new { machineId = machineId });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<MachineWaterCurve>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<MachineWaterCurve> ret = null;
-            SelectProperties(MachineWaterCurve.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<MachineWaterCurve>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }

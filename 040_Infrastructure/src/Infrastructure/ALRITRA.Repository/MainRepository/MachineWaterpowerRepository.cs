@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
@@ -47,28 +46,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         public Task<IEnumerable<MachineWaterpower>> GetMachineWaterpowersAsync(int machineId)
         {
             return QueryWhereAsync(GetField("MachineId") + " = @machineId", new { machineId = machineId });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<MachineWaterpower>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<MachineWaterpower> ret = null;
-            SelectProperties(MachineWaterpower.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<MachineWaterpower>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }

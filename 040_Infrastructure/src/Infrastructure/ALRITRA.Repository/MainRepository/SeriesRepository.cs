@@ -2,7 +2,6 @@ using ALRITRA.Entities.MainEntities;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.IInfrastructureServices.MainRepositories;
 using System.Collections.Generic;
-using System.Data;
 using System.Threading.Tasks;
 
 namespace ALRITRA.InfrastructureServices.MainRepositories
@@ -39,28 +38,6 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
         {
             string subseriesTable = ALRITRAConsts.ConvertWord(Subseries.TableName);
             return QueryWhereAsync(GetField("Id") + " IN (SELECT " + GetField("SeriesId") + " FROM " + subseriesTable + " WHERE " + GetField("BrandId") + " = @brandId)", new { brandId = brandid });
-        }
-
-        /// <summary>
-        /// 按条件查询
-        /// </summary>
-        private async Task<IEnumerable<Series>> QueryWhereAsync(string where, object param)
-        {
-            IEnumerable<Series> ret = null;
-            SelectProperties(Series.GetFields(), out string fields);
-            string sql = "SELECT " + fields + " FROM " + this._tableName + " WHERE " + where;
-
-            IDbTransaction transaction = _unitOfWork.Begin(false);
-            try
-            {
-                ret = await _dbContext.QueryAsync<Series>(sql, param, transaction);
-                _unitOfWork.Commit();
-            }
-            catch
-            {
-                _unitOfWork.Rollback();
-            }
-            return ret;
         }
         #endregion
     }
