@@ -99,6 +99,8 @@ namespace ALRITRA.UI.Service
             var values = System.Enum.GetValues(type);
             for (int i = 0; i < values.Length; i++)
             {
+                //同一值的其它叫法（别名）只列一次，用最先声明的名字
+                if (type.GetFields(BindingFlags.Public | BindingFlags.Static).First(f => Equals(f.GetValue(null), values.GetValue(i))).Name != name[i]) continue;
                 string desc = string.Empty;
                 var enumItem = (T)Enum.Parse(typeof(T), values.GetValue(i).ToString());
                 MemberInfo[] memInfo = type.GetMember(enumItem.ToString());

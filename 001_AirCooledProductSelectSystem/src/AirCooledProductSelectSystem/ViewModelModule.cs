@@ -1,4 +1,7 @@
 using Autofac;
+using AutoMapper;
+using ALRITRA;
+using AirCooledProductSelectSystem.Utility.ProjectMapperConverts;
 using AirCooledProductSelectSystem.Models.Internationalization;
 using AirCooledProductSelectSystem.Utility;
 using AirCooledProductSelectSystem.ViewModels;
@@ -18,6 +21,11 @@ namespace AirCooledProductSelectSystem
             builder.RegisterType<DataQuery>().SingleInstance();
             builder.RegisterType<UnitConvert>().SingleInstance();
             builder.RegisterType<UIData.InitSystemData>().SingleInstance();
+
+            //项目文件与界面数据的转换；其映射在后端的映射（ALRITRAMappingProfile）之外加上界面的映射（UIMappingProfile）
+            builder.RegisterType<ProjectUIToDtoConvert>();
+            builder.RegisterType<ProjectDtoToUIConvert>();
+            builder.RegisterInstance(new Mapper(new MapperConfiguration(cfg => { cfg.AddProfile<ALRITRAMappingProfile>(); cfg.AddProfile<UIMappingProfile>(); }))).As<IMapper>();
 
             //ViewModels 命名空间下的视图模型
             builder.RegisterAssemblyTypes(ThisAssembly)

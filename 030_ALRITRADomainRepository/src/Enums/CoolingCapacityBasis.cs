@@ -13,6 +13,12 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 制冷量
         /// </summary>
-        Cooling = 2
+        Cooling = 2,
+
+        /// <summary>
+        /// 界面的其它叫法：组合单元按制冷量、单一机组按制热量命名
+        /// </summary>
+        组合单元 = Cooling,
+        单一机组 = Heat
     }
 }

@@ -13,6 +13,12 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 10的整数倍
         /// </summary>
-        Near10 = 2
+        Near10 = 2,
+
+        /// <summary>
+        /// 界面对同一取整方式的其它叫法（1、2）
+        /// </summary>
+        模块尺寸一 = Near5,
+        模块尺寸二 = Near10
     }
 }

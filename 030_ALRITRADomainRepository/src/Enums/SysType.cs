@@ -21,6 +21,11 @@ namespace ALRITRA.Enums
         SystemAssembly = DoubleCombo,
         CGS = DoubleCombo,
         单双机头系统机 = DoubleCombo,
-        Heat = DoubleCombo
+        Heat = DoubleCombo,
+        DoublePlaySystem = DoubleCombo,
+        DoubleArch = DoubleCombo,
+        VariableFrequency = DoubleCombo,
+        热泵 = DoubleCombo,
+        综合 = DoubleCombo
     }
 }

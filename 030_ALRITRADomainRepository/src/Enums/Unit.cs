@@ -18,5 +18,13 @@ namespace ALRITRA.Enums
         /// 千瓦(10的倍数)
         /// </summary>
         kW10 = 3,
+
+        /// <summary>
+        /// 界面（命名规则）对同一单位的其它叫法：一致 = 未设，组/套/台 = 1/2/3
+        /// </summary>
+        一致 = Unkown,
+        组 = kW,
+        套 = Tons,
+        台 = kW10,
     }
 }

@@ -28,5 +28,30 @@ namespace AirCooledProductSelectSystem.Models
         /// 备注
         /// </summary>
         public string Remark { get; set; }
+
+        /// <summary>
+        /// 项目编号
+        /// </summary>
+        public int projectId { get; set; }
+
+        /// <summary>
+        /// 可选的区域
+        /// </summary>
+        public System.Collections.Generic.IList<ALRITRA.Dtos.AreaDto> Areas { get; set; }
+
+        /// <summary>
+        /// 所属地区编号
+        /// </summary>
+        public int AreaId { get; set; }
+
+        /// <summary>
+        /// 单位组编号
+        /// </summary>
+        public int GroupId { get; set; }
+
+        /// <summary>
+        /// 限定的机组（空为不限）
+        /// </summary>
+        public System.Collections.Generic.IList<int> Units { get; set; } = new System.Collections.Generic.List<int>();
     }
 }

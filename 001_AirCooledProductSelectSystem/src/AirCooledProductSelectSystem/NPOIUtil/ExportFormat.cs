@@ -8,6 +8,11 @@ namespace AirCooledProductSelectSystem.NPOIUtil
         /// <summary>
         /// Word 文档
         /// </summary>
-        Word = 1
+        Word = 1,
+
+        /// <summary>
+        /// PDF 文档
+        /// </summary>
+        PDF = 2
     }
 }

@@ -23,7 +23,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
-using ValidateResult = ALRITRA.Dtos.ValidateResult;
 namespace AirCooledProductSelectSystem.Models.Project
 {
     public partial class ConditionalSelection : NotificationObject

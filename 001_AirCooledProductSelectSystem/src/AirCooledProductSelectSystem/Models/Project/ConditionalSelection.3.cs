@@ -9,6 +9,7 @@ using AirCooledProductSelectSystem.Basics.Models;
 using AirCooledProductSelectSystem.Command;
 using AirCooledProductSelectSystem.Enums;
 using AirCooledProductSelectSystem.ViewModels;
+using AirCooledProductSelectSystem.Utility;
 using ALRITRA.Dtos;
 using ALRITRA.Enums;
 using ALRITRA.ValueObjects;

@@ -63,7 +63,7 @@ namespace AirCooledProductSelectSystem.Models.Project
         /// <summary>
         /// 已连接的机型列表
         /// </summary>
-        private ObservableCollection<ParallelConnection> _ParallelConnectionList = new ObservableCollection<Models.Project.MachineView.ParallelConnection>();
+        private ObservableCollection<ParallelConnection> _ParallelConnectionList = new ObservableCollection<Models.Project.ParallelConnection>();
         /// <summary>
         /// 查看结果汇总筛选条件
         /// </summary>

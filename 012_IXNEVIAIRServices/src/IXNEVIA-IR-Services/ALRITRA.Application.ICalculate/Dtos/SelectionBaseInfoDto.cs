@@ -56,5 +56,14 @@ namespace ALRITRA.Dtos
 
         //选型方式信息
         public ParallelSelectionDto ParallelSelection { get; set; }
+
+        /// <summary>
+        /// 项目、需求功率及其单位、区域、单位组（界面设置）
+        /// </summary>
+        public int projectId { get; set; }
+        public double requirePower { get; set; }
+        public int requirePowerUnit { get; set; }
+        public int areaId { get; set; }
+        public int groupId { get; set; }
     }
 }

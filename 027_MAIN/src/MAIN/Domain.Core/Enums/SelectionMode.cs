@@ -14,6 +14,11 @@ namespace ALRITRA.Enums
         /// <summary>
         /// 自动
         /// </summary>
-        Automatic
+        Automatic,
+
+        /// <summary>
+        /// 指定（手工指定并联机组）
+        /// </summary>
+        Specified = Manual
     }
 }

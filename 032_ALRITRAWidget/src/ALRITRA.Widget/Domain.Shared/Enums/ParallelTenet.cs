@@ -22,6 +22,11 @@ namespace ALRITRA.Enums
         /// 面积优先
         /// Acreage preferred
         /// </summary>
-        AcreagePreferred
+        AcreagePreferred,
+
+        /// <summary>
+        /// 同最大容量机型（台数最少），即台数优先
+        /// </summary>
+        同最大容量机型 = QuantityPreferred
     }
 }

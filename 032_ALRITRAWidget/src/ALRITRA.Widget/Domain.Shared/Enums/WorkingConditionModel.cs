@@ -45,6 +45,9 @@ namespace ALRITRA.Enums
         Speed = Refrigeration,
         HeatingCondition = Heating,
         ThermalModel = Heating,
-        WATER_HEATING = Heating
+        WATER_HEATING = Heating,
+        NoParameterSelection = Heating,
+        ExperienceParameterSelect = Refrigeration,
+        ExperienceParameterSelectAndCheck = RefrigerationAndHeating
     }
 }

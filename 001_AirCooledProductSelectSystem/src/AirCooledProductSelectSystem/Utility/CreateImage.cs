@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using Visifire.Charts;
+
+namespace AirCooledProductSelectSystem.Utility
+{
+    /// <summary>
+    /// 把图表或控件保存成图片（报告中插入的曲线图）
+    /// </summary>
+    public static class CreateImage
+    {
+        /// <summary>
+        /// 保存图表为图片
+        /// </summary>
+        /// <param name="chart">图表</param>
+        /// <param name="path">图片路径（.png 存 PNG，其它存 JPG）</param>
+        /// <returns>是否保存成功</returns>
+        public static bool SaveImageByChart(Chart chart, string path)
+        {
+            return SaveImageByControl(chart, path);
+        }
+
+        /// <summary>
+        /// 保存控件为图片
+        /// </summary>
+        /// <param name="control">控件</param>
+        /// <param name="path">图片路径（.png 存 PNG，其它存 JPG）</param>
+        /// <returns>是否保存成功：控件尚未显示（没有大小）或写文件失败时为 false</returns>
+        public static bool SaveImageByControl(FrameworkElement control, string path)
+        {
+            if (control == null || control.ActualWidth < 1 || control.ActualHeight < 1)
+            {
+                return false;
+            }
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+                //白底（JPG 没有透明）上画控件
+                var rect = new Rect(0, 0, control.ActualWidth, control.ActualHeight);
+                var visual = new DrawingVisual();
+                using (DrawingContext dc = visual.RenderOpen())
+                {
+                    dc.DrawRectangle(Brushes.White, null, rect);
+                    dc.DrawRectangle(new VisualBrush(control), null, rect);
+                }
+                var bmp = new RenderTargetBitmap((int)rect.Width, (int)rect.Height, 96, 96, PixelFormats.Pbgra32);
+                bmp.Render(visual);
+                BitmapEncoder encoder = Path.GetExtension(path).Equals(".png", StringComparison.OrdinalIgnoreCase)
+                    ? (BitmapEncoder)new PngBitmapEncoder()
+                    : new JpegBitmapEncoder();
+                encoder.Frames.Add(BitmapFrame.Create(bmp));
+                using (var stream = new FileStream(path, FileMode.Create))
+                {
+                    encoder.Save(stream);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
