@@ -93,12 +93,20 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 所选制冷标准
+        /// 所选制冷标准；选定时按标准设定制冷工况
         /// </summary>
         public string ColdListBoxSelectItem
         {
             get { return _ColdListBoxSelectItem; }
-            set { _ColdListBoxSelectItem = value; RaisePropertyChanged("ColdListBoxSelectItem"); }
+            set
+            {
+                _ColdListBoxSelectItem = value;
+                RaisePropertyChanged("ColdListBoxSelectItem");
+                if (value != null)
+                {
+                    StandardChageSetColdingValue(UIData.UICacheData.GetColdingNorm(value));
+                }
+            }
         }
 
         /// <summary>
@@ -111,12 +119,20 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 所选制热标准
+        /// 所选制热标准；选定时按标准设定制热工况
         /// </summary>
         public string HotListBoxSelectItem
         {
             get { return _HotListBoxSelectItem; }
-            set { _HotListBoxSelectItem = value; RaisePropertyChanged("HotListBoxSelectItem"); }
+            set
+            {
+                _HotListBoxSelectItem = value;
+                RaisePropertyChanged("HotListBoxSelectItem");
+                if (value != null)
+                {
+                    StandardChageSetHeatingValue(UIData.UICacheData.GetHeatingNorm(value));
+                }
+            }
         }
 
         /// <summary>
@@ -147,16 +163,17 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 当前水力模块（双机系统的 A/B）；切换时重新加载水力模块
+        /// 当前水力模块（双机系统的 A/B）；换了模块时重新加载水力模块
         /// </summary>
         public ModuleFlag CurrHydraulicModule
         {
             get { return _currHydraulicModule; }
             set
             {
+                bool changed = _currHydraulicModule != value;
                 _currHydraulicModule = value;
                 RaisePropertyChanged("CurrHydraulicModule");
-                if (CurrMachineParametersInfo?.machineViewResult?.WaterModelInfo?.IsWaterModelVisibility == true)
+                if (changed && CurrMachineParametersInfo?.machineViewResult?.WaterModelInfo?.IsWaterModelVisibility == true)
                 {
                     InitHydraulicChartLabel();
                     InitHydraulicModuleCmb();

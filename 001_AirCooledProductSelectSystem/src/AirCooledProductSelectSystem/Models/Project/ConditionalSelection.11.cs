@@ -331,6 +331,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 NPLVMenuVisibility = reportData.NPLVVisibility ? Visibility.Visible : Visibility.Collapsed;
                 LoadLineMenuVisibility = reportData.LoadLineVisibility ? Visibility.Visible : Visibility.Collapsed;
                 WaterModelMenuVisibility = reportData.WaterModelInfo.IsWaterModelVisibility ? Visibility.Visible : Visibility.Collapsed;
+                HydraulicModuleDoublePlaySystemVisibility = reportData.WaterModelInfo.SeleSystemFlag == SeleSystemFlag.DoublePlaySystem ? Visibility.Visible : Visibility.Collapsed;
 
                 var condition = machine.selectionUnit.SelectionWorkingCondition;
                 IPLVWorkingCondition = condition.Model == WorkingConditionModel.Heating ? EnumConditionModel.Heating : EnumConditionModel.Refrigeration;
