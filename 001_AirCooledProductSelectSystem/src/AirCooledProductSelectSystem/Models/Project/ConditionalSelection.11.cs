@@ -350,6 +350,11 @@ namespace AirCooledProductSelectSystem.Models.Project
                 InitWaterResistanceCurve();
                 if (reportData.WaterModelInfo.IsWaterModelVisibility)
                 {
+                    if (!reportData.WaterModelInfo.WaterModelSubInfoDic.ContainsKey(CurrHydraulicModule))
+                    {
+                        _currHydraulicModule = ModuleFlag.Module1;
+                        RaisePropertyChanged("CurrHydraulicModule");
+                    }
                     InitHydraulicChartLabel();
                     InitHydraulicModuleCmb();
                 }
