@@ -208,7 +208,7 @@ namespace AirCooledProductSelectSystem.UIData
         /// <summary>
         /// 区域信息
         /// </summary>
-        public static IList<AreaDto> areas { get; set; }
+        public static IList<AreaDto> areas { get; set; } = new List<AreaDto>();
 
         /// <summary>
         /// 账户申请区域信息

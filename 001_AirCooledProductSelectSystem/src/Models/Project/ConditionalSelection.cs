@@ -460,7 +460,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             };
             maskUtil.RunCompletedAction += (s, e) =>
             {
-                PageControl.ResetPage(1, PageRecordCount());
+                PageControl?.ResetPage(1, PageRecordCount());
                 LoadPageData(1, pageSize);
                 SetSelectionListCheckAll();
 

@@ -675,13 +675,13 @@ namespace AirCooledProductSelectSystem.Models.Project
 
             var unit = reportData.selectionUnit;
             bool ahri = (unit.Machine.BaseOsType == SysType.DoubleArch ? unit.MachineBrandCrewModelA : unit.MachineBrandCrewModel)?.AhriAuth == 1;
-            CreateMicWord word = null;
+            //报告在界面线程创建：其表格与外形图经界面线程（Dispatcher）写入
+            CreateMicWord word = new CreateMicWord(_language, ConditionalName, ProjectData?.SalesMan, ProjectData?.TechnicalSupport, ProjectData?.ProjectName, ahri);
             var progressWin = new ProgressWin { Owner = CurrentWindow };
             progressWin.SetProgressMaxValue(18);
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
             worker.DoWork += (s, e) =>
             {
-                word = new CreateMicWord(_language, ConditionalName, ProjectData?.SalesMan, ProjectData?.TechnicalSupport, ProjectData?.ProjectName, ahri);
                 try
                 {
                     PrintOneReport(s, word, 0);

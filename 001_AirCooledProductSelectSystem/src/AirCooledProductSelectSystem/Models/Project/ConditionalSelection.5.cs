@@ -671,23 +671,23 @@ namespace AirCooledProductSelectSystem.Models.Project
                 {
                     if (IsLoadLineLoading)
                         return;
-                    Task.Run(async () =>
+                    new Func<Task>(async () =>
                     {
                         //切换表格显示
                         await InitIncrementalAsync();
-                    });
+                    }).Invoke();
 
                 }
                 else if (value == EnumLoadSetting.Loadpoints)
                 {
-                    Task.Run(async () =>
+                    new Func<Task>(async () =>
                     {
                         Internationalization.LoadLineColnumIsReadOnly.LoadIsReadOnly = false;
                         if (IsLoadLineLoading)
                             return;
                         //切换表格显示
                         await InitWatermarkAsync();
-                    });
+                    }).Invoke();
                 }
             }
         }
