@@ -460,13 +460,11 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 显示 IPLV 数据（曲线、负荷点、结果）；没有数据时清空
+        /// 复制一行 PLV 数据供表格显示（表格中的修改不影响计算结果）
         /// </summary>
-        private void LoadIPLVData(INPLVData data)
+        private static PLV CopyPLV(PLV m)
         {
-            if (IPLVCaclSaveing)
-                return;
-            IPLVGridDataSource = new ObservableCollection<PLV>((data?.pLVs ?? new List<PLVData>()).Select(m => new PLV()
+            return new PLV()
             {
                 AmbientTemperature = m.AmbientTemperature,
                 CoefficientPerformance = m.CoefficientPerformance,
@@ -481,7 +479,17 @@ namespace AirCooledProductSelectSystem.Models.Project
                 SidePressureDrop = m.SidePressureDrop,
                 VolumeFlow = m.VolumeFlow,
                 Weight = m.Weight
-            }));
+            };
+        }
+
+        /// <summary>
+        /// 显示 IPLV 数据（曲线、负荷点、结果）；没有数据时清空
+        /// </summary>
+        private void LoadIPLVData(INPLVData data)
+        {
+            if (IPLVCaclSaveing)
+                return;
+            IPLVGridDataSource = new ObservableCollection<PLV>((data?.pLVs ?? new List<PLVData>()).Select(CopyPLV));
             IPLVDataSeries = new DataPointCollection((data?.dataPoints ?? new List<MachineView.DataSeries>()).Select(m => new DataPoint() { XValue = m.XValue, YValue = m.YValue }));
             IPLVStandardName = data?.PLVStandardName ?? "";
             IPLVKWKW = data?.KWKW ?? "";

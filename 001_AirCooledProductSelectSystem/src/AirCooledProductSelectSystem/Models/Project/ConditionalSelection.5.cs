@@ -289,22 +289,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             {
                 NPLVGridDataSource.Clear();
 
-                NPLVGridDataSource = new ObservableCollection<PLV>(nplvdata.pLVs.Select(m => new PLV()
-                {
-                    AmbientTemperature = m.AmbientTemperature,
-                    CoefficientPerformance = m.CoefficientPerformance,
-                    CoolingCapacity = m.CoolingCapacity,
-                    COP = m.COP,
-                    Efficiency = m.Efficiency,
-                    InletWaterTemperature = m.InletWaterTemperature,
-                    load = m.load,
-                    OutletWaterTemperature = m.OutletWaterTemperature,
-                    PowerConsumptionPerUnitColdTon = m.PowerConsumptionPerUnitColdTon,
-                    PowerWaste = m.PowerWaste,
-                    SidePressureDrop = m.SidePressureDrop,
-                    VolumeFlow = m.VolumeFlow,
-                    Weight = m.Weight
-                }));
+                NPLVGridDataSource = new ObservableCollection<PLV>(nplvdata.pLVs.Select(CopyPLV));
 
                 NPLVDataSeries.Clear();
                 NPLVDataSeries = new DataPointCollection(nplvdata.dataPoints.Select(m => new DataPoint()
