@@ -315,7 +315,7 @@ namespace AirCooledProductSelectSystem.ViewModels
         /// <summary>
         /// 保存工程（未保存过时另存）
         /// </summary>
-        public ICommand SaveProjectCommand => new DelegateCommand<ExCommandParameter>(arg =>
+        public ICommand SaveProjectCommand => new DelegateCommand<ExCommandParameter>(async arg =>
         {
             if (CurrentProject == null)
             {
@@ -323,20 +323,20 @@ namespace AirCooledProductSelectSystem.ViewModels
             }
             if (string.IsNullOrEmpty(CurrentProject.FilePath))
             {
-                SaveProjectAs();
+                await SaveProjectAsAsync();
                 return;
             }
-            SaveProject(CurrentProject.FilePath);
+            await SaveProjectAsync(CurrentProject.FilePath);
         });
 
         /// <summary>
         /// 另存工程
         /// </summary>
-        public ICommand SaveAsProjectCommand => new DelegateCommand<ExCommandParameter>(arg =>
+        public ICommand SaveAsProjectCommand => new DelegateCommand<ExCommandParameter>(async arg =>
         {
             if (CurrentProject != null)
             {
-                SaveProjectAs();
+                await SaveProjectAsAsync();
             }
         });
 
@@ -418,7 +418,7 @@ namespace AirCooledProductSelectSystem.ViewModels
         {
             try
             {
-                ProjectDto dto = _projectManage.OpenProjectFile(new OpenProjectFileDto { FileName = fileName });
+                ProjectDto dto = await _projectManage.OpenProjectFileAsync(new OpenProjectFileDto { FileName = fileName });
                 ProjectInfo project = _projectDtoToUI.ConvertData(dto);
                 project.FilePath = fileName;
                 foreach (var selection in project.ConditionalSelectionSouce)
@@ -451,19 +451,19 @@ namespace AirCooledProductSelectSystem.ViewModels
             }
         }
 
-        private void SaveProjectAs()
+        private async Task SaveProjectAsAsync()
         {
             var dialog = new SaveFileDialog { Filter = ProjectFileFilter, FileName = CurrentProject.ProjectName };
             if (dialog.ShowDialog(CurrentWindow) == true)
             {
-                SaveProject(dialog.FileName);
+                await SaveProjectAsync(dialog.FileName);
             }
         }
 
         /// <summary>
         /// 保存工程文件，记入最近浏览
         /// </summary>
-        private void SaveProject(string fileName)
+        private async Task SaveProjectAsync(string fileName)
         {
             try
             {
@@ -473,7 +473,7 @@ namespace AirCooledProductSelectSystem.ViewModels
                     CurrentProject.TabItemSelectIndex = CurrentProject.ConditionalSelectionSouce.IndexOf(CurrentProject.TabSelectItem);
                 }
                 ProjectDto dto = _projectUIToDto.ConvertData(CurrentProject);
-                _projectManage.SaveProjectFile(new SaveProjectDto { FileName = fileName, Project = dto });
+                await _projectManage.SaveProjectFileAsync(new SaveProjectDto { FileName = fileName, Project = dto });
                 foreach (var selection in CurrentProject.ConditionalSelectionSouce)
                 {
                     selection.IsSaveChange = true;
