@@ -34,7 +34,7 @@ namespace ALRITRA.Tests
             var file = Path.Combine(app.Folder, "p.acp");
             var project = NewProject("Plant A");
 
-            projects.SaveProjectFile(new SaveProjectDto { FileName = file, Project = project });
+            projects.SaveProjectFileAsync(new SaveProjectDto { FileName = file, Project = project }).Wait();
             var opened = projects.OpenProjectFileAsync(new OpenProjectFileDto { FileName = file }).Result;
 
             var machine = opened.ConditionalSelections.Single().MachineInfos.Single();
@@ -46,7 +46,7 @@ namespace ALRITRA.Tests
             Assert.Equal("Plant A", projects.GetOpenHistories().Single().ProjectName);
 
             File.WriteAllText(file, File.ReadAllText(file).Replace("ACS-100", "ACS-999"));
-            var ex = Assert.Throws<Exception>(() => projects.OpenProjectFile(new OpenProjectFileDto { FileName = file }));
+            var ex = Assert.Throws<Exception>(() => projects.OpenProjectFileAsync(new OpenProjectFileDto { FileName = file }).GetAwaiter().GetResult());
             Assert.Equal("C_ProjectFileIsInvalid", ex.Message);
         }
 
