@@ -233,13 +233,14 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 并联方案：指定机型时以指定台数为底，余下容量由其它机组补足；自动时按总容量组合（CalculateCase），按选型原则排序、按最大台数限制
+        /// 并联方案：指定机型时以指定台数为底，余下容量由其它机组补足；自动时按容量上限组合（CalculateCase）、去掉低于下限的方案，按选型原则排序、按最大台数限制
         /// </summary>
         private async Task ParallelSchemesAsync(SelectionInputDto input, IList<SelectionUnitDto> calculated)
         {
             var parallel = input.BaseInfo.ParallelSelection;
             bool heating = input.WorkingCondition.Model == WorkingConditionModel.Heating;
-            decimal total = heating ? input.WorkingCondition.SelectionCriteria.SelectionCapacityH.Capacity : input.WorkingCondition.SelectionCriteria.SelectionCapacity.Capacity;
+            var range = heating ? input.WorkingCondition.SelectionCriteria.SelectionCapacityH : input.WorkingCondition.SelectionCriteria.SelectionCapacity;
+            decimal total = range.Capacity;
             SelectionUnitDto Clone(SelectionUnitDto unit) => JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(unit));
 
             if (parallel.SelectionMode == ParallelSelectionMode.Specified && parallel.ParallelUnits?.Length > 0)
@@ -275,7 +276,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             {
                 return;
             }
-            IEnumerable<ParallelCaseInfoDto> cases = _dataQuery.selectionApplication.CalculateCase(total, units, null);
+            IEnumerable<ParallelCaseInfoDto> cases = _dataQuery.selectionApplication.CalculateCase(range.MaxCapacity, units, null).Where(o => o.Capacity >= range.MinCapacity);
             if (MaxMachineCount > 0)
             {
                 cases = cases.Where(o => o.TotalCount <= MaxMachineCount);
