@@ -62,8 +62,9 @@ namespace ALRITRA.Tests
             Assert.Equal(File.ReadAllText(ALRITRAConsts.RegisterFile), File.ReadAllText(saveAs));
 
             var again = app.Resolve<IAccreditApplicationService>().RegisterAsync(NewUser(), saveAs).Result;
-            Assert.False(again.Result);
-            Assert.False(string.IsNullOrEmpty(again.Message));
+            Assert.True(again.Result, again.Message);
+            Assert.NotEqual(user.Guid, JsonConvert.DeserializeObject<UserInfomation>(File.ReadAllText(saveAs)).Guid);
+            Assert.Equal(File.ReadAllText(ALRITRAConsts.RegisterFile), File.ReadAllText(saveAs));
         }
 
         [Fact]

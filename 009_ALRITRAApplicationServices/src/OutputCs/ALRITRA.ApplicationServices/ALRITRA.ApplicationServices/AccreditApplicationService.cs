@@ -50,7 +50,7 @@ namespace ALRITRA.ApplicationServices
                 ret.Result = this._accredit.SaveUserInfomation(registerFile, user);
                 if (ret.Result)
                 {
-                    registerFile.CopyTo(saveAs);
+                    registerFile.CopyTo(saveAs, true);
                     ret.Message = string.Empty;
                 }
                 
@@ -84,7 +84,7 @@ namespace ALRITRA.ApplicationServices
                 ret.Result = await _accredit.SaveUserInfomationAsync(file, user);
                 if (ret.Result)
                 {
-                    file.CopyTo(saveAs);
+                    file.CopyTo(saveAs, true);
                     ret.Message = string.Empty;
                 }
             }
