@@ -13,6 +13,11 @@ namespace AirCooledProductSelectSystem.Utility
     public static class CreateImage
     {
         /// <summary>
+        /// 尚未显示的图表另画时的大小
+        /// </summary>
+        private static readonly Size ChartImageSize = new Size(640, 420);
+
+        /// <summary>
         /// 保存图表为图片
         /// </summary>
         /// <param name="chart">图表</param>
@@ -31,6 +36,20 @@ namespace AirCooledProductSelectSystem.Utility
         /// <returns>是否保存成功：控件尚未显示（没有大小）或写文件失败时为 false</returns>
         public static bool SaveImageByControl(FrameworkElement control, string path)
         {
+            //先画完刚换过的数据
+            control?.UpdateLayout();
+            if (control is Chart chart && (chart.ActualWidth < 1 || chart.ActualHeight < 1))
+            {
+                //图表尚未显示（所在页未打开，布局暂停）：用同样的数据序列按固定大小另画一张
+                var copy = new Chart { Width = ChartImageSize.Width, Height = ChartImageSize.Height };
+                foreach (DataSeries series in chart.Series)
+                {
+                    copy.Series.Add(new DataSeries { RenderAs = series.RenderAs, DataPoints = series.DataPoints });
+                }
+                copy.Measure(ChartImageSize);
+                copy.Arrange(new Rect(ChartImageSize));
+                control = copy;
+            }
             if (control == null || control.ActualWidth < 1 || control.ActualHeight < 1)
             {
                 return false;

@@ -681,6 +681,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             {
                 SaveWaterResistanceCurveImage();
             }
+            SaveWaterModelCurveImage();
 
             var unit = reportData.selectionUnit;
             bool ahri = (unit.Machine.BaseOsType == SysType.DoubleArch ? unit.MachineBrandCrewModelA : unit.MachineBrandCrewModel)?.AhriAuth == 1;

@@ -156,6 +156,44 @@ namespace AirCooledProductSelectSystem.Models.Project
                 });
             }
         }
+        public ICommand LoadedCommandWaterModel
+        {
+            get
+            {
+                return new DelegateCommand<ExCommandParameter>((ExCommandParameter arg) =>
+                {
+                    _WaterModelUserControl = arg.Sender as WaterModelControl;
+                });
+            }
+        }
+
+        /// <summary>
+        ///     保存水力模块曲线（机外静压、扬程）：逐个模块画出后存图，供报告插入
+        /// </summary>
+        public void SaveWaterModelCurveImage()
+        {
+            WaterModelInfo waterModelInfo = CurrMachineParametersInfo?.machineViewResult?.WaterModelInfo;
+            if (_WaterModelUserControl == null || waterModelInfo == null || !waterModelInfo.IsWaterModelVisibility)
+            {
+                return;
+            }
+            ModuleFlag current = CurrHydraulicModule;
+            foreach (var item in waterModelInfo.WaterModelSubInfoDic)
+            {
+                CurrHydraulicModule = item.Key;
+                string path = GetSaveCurvePngPath("WM", string.Format("OutsidePressure{0}", (int)item.Key));
+                if (CreateImage.SaveImageByChart(_WaterModelUserControl._WaterModelChart, path))
+                {
+                    item.Value.OutsidePressureImagePath = path;
+                }
+                path = GetSaveCurvePngPath("WM", string.Format("Lift{0}", (int)item.Key));
+                if (CreateImage.SaveImageByChart(_WaterModelUserControl._LeftChart, path))
+                {
+                    item.Value.LeftImagePath = path;
+                }
+            }
+            CurrHydraulicModule = current;
+        }
         #region  模块1与模块2 复用内容
         public BindModels.UIMachineHydraulicModule machineHydraulicModule
         {
