@@ -140,6 +140,26 @@ namespace ALRITRA.Tests
         }
 
         [Fact]
+        public void The_shipped_language_packets_load_with_their_signatures_and_hold_the_same_keys()
+        {
+            using var app = new TestContainer();
+            var language = app.Resolve<ILanguageApplicationService>();
+            var root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "001_AirCooledProductSelectSystem"))) root = Path.GetDirectoryName(root);
+            var shipped = Path.Combine(root, "001_AirCooledProductSelectSystem", "src", "AirCooledProductSelectSystem", "AppData", "Languages");
+            Directory.CreateDirectory(ALRITRAConsts.InternationalizationPath);
+            var keys = new List<ICollection<string>>();
+            foreach (var (lang, empty, login) in new[] { ("en", "The project name cannot be empty!", "Log in"), ("zh_CN", "工程名称不能为空！", "登录") })
+            {
+                File.Copy(Path.Combine(shipped, lang + ".json"), Path.Combine(ALRITRAConsts.InternationalizationPath, lang + ".json"));
+                language.ChangeLanguage("language." + lang);
+                Assert.Equal((empty, login), (language.GetValue("C_ProjectNameCantBeEmpty").Value, language.GetValues().Values["F_LoginButton"]));
+                keys.Add(language.GetValues().Values.Keys);
+            }
+            Assert.Equal(keys[1].OrderBy(k => k), keys[0].OrderBy(k => k));
+        }
+
+        [Fact]
         public void Unit_groups_are_saved_listed_and_deleted_and_the_default_comes_back()
         {
             using var app = new TestContainer();
