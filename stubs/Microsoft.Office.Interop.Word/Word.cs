@@ -80,6 +80,8 @@ namespace Microsoft.Office.Interop.Word
     /// <summary>What a part of a document holds, in order: text, tables, pictures, page breaks and (in the body) the start of each further section.</summary>
     internal class Story
     {
+        internal const string PageBreakHtml = "<br style=\"page-break-before:always\" />";
+
         internal Story(Document document)
         {
             Document = document;
@@ -128,7 +130,7 @@ namespace Microsoft.Office.Interop.Word
                 }
                 else if (part is PageBreak)
                 {
-                    html.AppendLine("<br style=\"page-break-before:always\" />");
+                    html.AppendLine(PageBreakHtml);
                 }
             }
         }
@@ -181,7 +183,7 @@ namespace Microsoft.Office.Interop.Word
                     Story.WriteHtml(html, section.Footer.Story.Parts);
                     if (part is Section next)
                     {
-                        html.AppendLine("<br style=\"page-break-before:always\" />");
+                        html.AppendLine(Story.PageBreakHtml);
                         section = next;
                         parts.Clear();
                     }

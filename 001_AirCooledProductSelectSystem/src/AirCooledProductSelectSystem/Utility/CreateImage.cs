@@ -33,7 +33,7 @@ namespace AirCooledProductSelectSystem.Utility
         /// </summary>
         /// <param name="control">控件</param>
         /// <param name="path">图片路径（.png 存 PNG，其它存 JPG）</param>
-        /// <returns>是否保存成功：控件尚未显示（没有大小）或写文件失败时为 false</returns>
+        /// <returns>是否保存成功：图表以外的控件尚未显示（没有大小）或写文件失败时为 false</returns>
         public static bool SaveImageByControl(FrameworkElement control, string path)
         {
             //先画完刚换过的数据

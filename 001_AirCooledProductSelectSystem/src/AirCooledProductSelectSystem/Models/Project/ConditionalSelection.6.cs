@@ -575,22 +575,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 LoadLineataSeries.Clear();
                 LoadLineataSeries = new DataPointCollection(pLVRecord.dataPoints.Select(m => new DataPoint { XValue = m.XValue, YValue = m.YValue }));
                 EditLineDataSource.Clear();
-                EditLineDataSource = new ObservableCollection<PLV>(pLVRecord.pLVs.Select(m => new PLV
-                {
-                    AmbientTemperature = m.AmbientTemperature,
-                    CoefficientPerformance = m.CoefficientPerformance,
-                    CoolingCapacity = m.CoolingCapacity,
-                    COP = m.COP,
-                    Efficiency = m.Efficiency,
-                    InletWaterTemperature = m.InletWaterTemperature,
-                    load = m.load,
-                    OutletWaterTemperature = m.OutletWaterTemperature,
-                    PowerConsumptionPerUnitColdTon = m.PowerConsumptionPerUnitColdTon,
-                    PowerWaste = m.PowerWaste,
-                    SidePressureDrop = m.SidePressureDrop,
-                    VolumeFlow = m.VolumeFlow,
-                    Weight = m.Weight
-                }));
+                EditLineDataSource = new ObservableCollection<PLV>(pLVRecord.pLVs.Select(CopyPLV));
                 if (!iscacl)
                 {
                     LoadLineInterval = (int)NumberOpt.ParseDecimal(100M / LoadLineataSeries.Count, 0);
