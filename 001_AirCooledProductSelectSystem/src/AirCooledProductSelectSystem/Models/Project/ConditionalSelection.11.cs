@@ -189,11 +189,19 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
-        /// 机组的选型容量（制热选型取制热量）、功率
+        /// 是否按制热量选型：制热，或制冷制热且按总制热量选型（与并联合计 SelectionParallelCalcTotal 相同）
+        /// </summary>
+        private static bool ByHeatingCapacity(SelectionWorkingConditionDto condition)
+        {
+            return condition.Model == WorkingConditionModel.Heating || (condition.Model == WorkingConditionModel.RefrigerationAndHeating && condition.SelectionCriteria.UseH);
+        }
+
+        /// <summary>
+        /// 机组的选型容量（按制热量选型时取制热量）、功率
         /// </summary>
         private static decimal[] CapacityAndPower(SelectionUnitDto unit)
         {
-            var calc = unit.SelectionWorkingCondition.Model == WorkingConditionModel.Heating ? unit.UnitCalculateH : unit.UnitCalculate;
+            var calc = ByHeatingCapacity(unit.SelectionWorkingCondition) ? unit.UnitCalculateH : unit.UnitCalculate;
             return new[] { calc?.QcBrine ?? 0, calc?.PcBrine ?? 0 };
         }
 
@@ -238,7 +246,7 @@ namespace AirCooledProductSelectSystem.Models.Project
         private async Task ParallelSchemesAsync(SelectionInputDto input, IList<SelectionUnitDto> calculated)
         {
             var parallel = input.BaseInfo.ParallelSelection;
-            bool heating = input.WorkingCondition.Model == WorkingConditionModel.Heating;
+            bool heating = ByHeatingCapacity(input.WorkingCondition);
             var range = heating ? input.WorkingCondition.SelectionCriteria.SelectionCapacityH : input.WorkingCondition.SelectionCriteria.SelectionCapacity;
             decimal total = range.Capacity;
             SelectionUnitDto Clone(SelectionUnitDto unit) => JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(unit));
