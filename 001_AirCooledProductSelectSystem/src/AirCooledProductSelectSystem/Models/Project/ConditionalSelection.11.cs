@@ -408,7 +408,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             {
                 return;
             }
-            LoadWaterModelStandardDataSeries(key);
+            waterModelInfo.WaterModelSubInfoDic[CurrHydraulicModule].liftKey.Data = key;
             InitHydraulicModuleCmb();
         });
 
