@@ -1,6 +1,5 @@
 using Autofac;
 using AutoMapper;
-using ALRITRA;
 using AirCooledProductSelectSystem.Utility.ProjectMapperConverts;
 using AirCooledProductSelectSystem.Models.Internationalization;
 using AirCooledProductSelectSystem.Utility;
@@ -22,10 +21,10 @@ namespace AirCooledProductSelectSystem
             builder.RegisterType<UnitConvert>().SingleInstance();
             builder.RegisterType<UIData.InitSystemData>().SingleInstance();
 
-            //项目文件与界面数据的转换；其映射在后端的映射（ALRITRAMappingProfile）之外加上界面的映射（UIMappingProfile）
+            //项目文件与界面数据的转换；其映射在后端的映射（ALRITRAMappingProfile）之外加上界面的映射（UIMappingProfile），由后端合成一个 IMapper
             builder.RegisterType<ProjectUIToDtoConvert>();
             builder.RegisterType<ProjectDtoToUIConvert>();
-            builder.RegisterInstance(new Mapper(new MapperConfiguration(cfg => { cfg.AddProfile<ALRITRAMappingProfile>(); cfg.AddProfile<UIMappingProfile>(); }))).As<IMapper>();
+            builder.RegisterType<UIMappingProfile>().As<Profile>();
 
             //ViewModels 命名空间下的视图模型
             builder.RegisterAssemblyTypes(ThisAssembly)

@@ -15,11 +15,20 @@ namespace ALRITRA
     {
         protected override void Load(ContainerBuilder builder)
         {
-            var config = new MapperConfiguration(cfg =>
+            //映射：各模块注册的映射配置（Profile）合成一个 IMapper
+            builder.RegisterType<ALRITRAMappingProfile>().As<Profile>();
+            builder.Register(c =>
             {
-                cfg.AddProfile<ALRITRAMappingProfile>();
-            });
-            builder.RegisterInstance(new Mapper(config)).As<IMapper>();
+                var profiles = c.Resolve<IEnumerable<Profile>>();
+                var config = new MapperConfiguration(cfg =>
+                {
+                    foreach (var profile in profiles)
+                    {
+                        cfg.AddProfile(profile);
+                    }
+                });
+                return new Mapper(config);
+            }).As<IMapper>().SingleInstance();
 
             //加载基础模块
             builder.RegisterModule<ALRITRAInfrastructureModule>();
