@@ -88,7 +88,7 @@ namespace AirCooledProductSelectSystem.ViewModels
             if (changed.Count > 0)
             {
                 await _crewModelPrice.SaveCrewModelPricesAsync(changed);
-                UIMachineData.MachinePriceDataList = await _crewModelPrice.GetCrewModelPricesAsync();
+                UIMachineData.MachinePriceDataList = _crewModelPrices;
             }
             CurrentWindow.Close();
         });
