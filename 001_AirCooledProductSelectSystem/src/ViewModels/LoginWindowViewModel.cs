@@ -29,6 +29,7 @@ namespace AirCooledProductSelectSystem.ViewModels
         private readonly UILanguage _language;
         private readonly Func<MainWindow> _mainWindow;
         private readonly Func<DueReminderWindow> _dueReminderWindow;
+        private readonly Func<AuthDocumentWindow> _authDocumentWindow;
 
         //当前窗体
         private Window CurrentWindow;
@@ -42,7 +43,8 @@ namespace AirCooledProductSelectSystem.ViewModels
             InitSystemData initSystemData,
             UILanguage language,
             Func<MainWindow> mainWindow,
-            Func<DueReminderWindow> dueReminderWindow)
+            Func<DueReminderWindow> dueReminderWindow,
+            Func<AuthDocumentWindow> authDocumentWindow)
         {
             _accredit = accredit;
             _languageApplication = languageApplication;
@@ -51,6 +53,7 @@ namespace AirCooledProductSelectSystem.ViewModels
             _language = language;
             _mainWindow = mainWindow;
             _dueReminderWindow = dueReminderWindow;
+            _authDocumentWindow = authDocumentWindow;
         }
 
         #region 登录
@@ -101,7 +104,6 @@ namespace AirCooledProductSelectSystem.ViewModels
                 if (!string.IsNullOrWhiteSpace(value))
                 {
                     UICacheData.settingsInfo.Language = value;
-                    _languageApplication.ChangeLanguage(value);
                     _internationalization.LangChange();
                 }
             }
@@ -396,27 +398,14 @@ namespace AirCooledProductSelectSystem.ViewModels
         });
 
         /// <summary>
-        /// 加载授权文件（忘记密码时也由此加载新的授权文件）
+        /// 加载授权文件（忘记密码时也由此加载新的授权文件）：授权文件窗体选择并验证
         /// </summary>
         public ICommand LoadLicenseCommand => new DelegateCommand<ExCommandParameter>(arg =>
         {
-            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            openFileDialog.Title = RegisterFromResource.F_SelectVerifyLicense;
-            openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            openFileDialog.Filter = "auth files (*.auth)|*.auth|All files (*.*)|*.*";
-            openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
-            {
-                return;
-            }
-            if (_accredit.ImportAccreditFile(openFileDialog.FileName))
-            {
-                ShowMsg.MessageTipInfo(_language.GetLangText("C_CongratulationsverificationSuccessful"), CurrentWindow);
-            }
-            else
-            {
-                ShowMsg.MessageTipInfo(_language.GetLangText("C_SorryVerificationFailed"), CurrentWindow);
-            }
+            AuthDocumentWindow window = _authDocumentWindow();
+            ((AuthDocumentWindowViewModel)window.DataContext).VerifyAuthType = VerifyAuthType.FullInformation;
+            window.Owner = CurrentWindow;
+            window.ShowDialog();
         });
 
         #endregion
