@@ -120,9 +120,7 @@ namespace AirCooledProductSelectSystem.ViewModels
         /// </summary>
         public ICommand UnitCalculatorCommand => new DelegateCommand<ExCommandParameter>(arg =>
         {
-            UnitConversionWindow window = _unitConversionWindow();
-            ((UnitConversionWindowViewModel)window.DataContext).TabSelectIndex = 0;
-            ShowDialog(window);
+            ShowUnitConversion(0);
         });
 
         /// <summary>
@@ -154,9 +152,7 @@ namespace AirCooledProductSelectSystem.ViewModels
         /// </summary>
         public ICommand EngiUnitsSettingCommand => new DelegateCommand<ExCommandParameter>(arg =>
         {
-            UnitConversionWindow window = _unitConversionWindow();
-            ((UnitConversionWindowViewModel)window.DataContext).TabSelectIndex = 1;
-            ShowDialog(window);
+            ShowUnitConversion(1);
         });
 
         /// <summary>
@@ -202,6 +198,16 @@ namespace AirCooledProductSelectSystem.ViewModels
             {
                 await _initSystemData.InitLoadSeriesMachineAreaInfo();
             }
+        }
+
+        /// <summary>
+        /// 单位窗体：0 单位计算器，1 工程单位设置
+        /// </summary>
+        private void ShowUnitConversion(int tabSelectIndex)
+        {
+            UnitConversionWindow window = _unitConversionWindow();
+            ((UnitConversionWindowViewModel)window.DataContext).TabSelectIndex = tabSelectIndex;
+            ShowDialog(window);
         }
 
         /// <summary>
@@ -387,16 +393,13 @@ namespace AirCooledProductSelectSystem.ViewModels
         /// </summary>
         private ConditionalSelection NewSelection(ProjectInfo project)
         {
-            var area = UICacheData.areas.FirstOrDefault(m => m.Name == project.AreaName?.Key);
             var selectionProject = new SelectionProjectInfo
             {
                 ProjectName = project.ProjectName,
                 AreaName = project.AreaName,
                 SalesMan = project.SalesMan,
                 TechnicalSupport = project.TechnicalSupport,
-                Remark = project.Remark,
-                Areas = UICacheData.areas,
-                AreaId = area?.Id ?? 0
+                Remark = project.Remark
             };
             return new ConditionalSelection(_log, _filterWindowWindowViewModel, _language, _dataQuery, _unitConvert, project.EngineeringUnit, selectionProject)
             {
@@ -442,7 +445,6 @@ namespace AirCooledProductSelectSystem.ViewModels
                 {
                     project.TabSelectItem = project.ConditionalSelectionSouce[Math.Min(Math.Max(0, project.TabItemSelectIndex), project.ConditionalSelectionSouce.Count - 1)];
                 }
-                LoadOpenHistories();
             }
             catch (Exception ex)
             {
@@ -478,7 +480,6 @@ namespace AirCooledProductSelectSystem.ViewModels
                 {
                     selection.IsSaveChange = true;
                 }
-                LoadOpenHistories();
             }
             catch (Exception ex)
             {
