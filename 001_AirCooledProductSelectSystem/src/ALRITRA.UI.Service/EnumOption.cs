@@ -97,10 +97,11 @@ namespace ALRITRA.UI.Service
 
             var name = System.Enum.GetNames(type);
             var values = System.Enum.GetValues(type);
+            //同一值的其它叫法（别名）只列一次，用最先声明的名字
+            var fields = type.GetFields(BindingFlags.Public | BindingFlags.Static);
             for (int i = 0; i < values.Length; i++)
             {
-                //同一值的其它叫法（别名）只列一次，用最先声明的名字
-                if (type.GetFields(BindingFlags.Public | BindingFlags.Static).First(f => Equals(f.GetValue(null), values.GetValue(i))).Name != name[i]) continue;
+                if (fields.First(f => Equals(f.GetValue(null), values.GetValue(i))).Name != name[i]) continue;
                 string desc = string.Empty;
                 var enumItem = (T)Enum.Parse(typeof(T), values.GetValue(i).ToString());
                 MemberInfo[] memInfo = type.GetMember(enumItem.ToString());
