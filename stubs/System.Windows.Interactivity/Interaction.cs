@@ -75,10 +75,6 @@ namespace System.Windows.Interactivity
         internal void Attach(DependencyObject obj)
         {
             AssociatedObject = obj;
-            foreach (TriggerAction action in Actions)
-            {
-                action.AssociatedObject = obj;
-            }
             OnAttached();
         }
 
@@ -99,7 +95,6 @@ namespace System.Windows.Interactivity
     /// <summary>Invokes its actions when the named event of the element is raised.</summary>
     public class EventTrigger : TriggerBase
     {
-        private Delegate _handler;
         private EventInfo _event;
 
         private string _eventName;
@@ -125,8 +120,7 @@ namespace System.Windows.Interactivity
                 throw new ArgumentException(string.Format("Event {0} not found on {1}", EventName, AssociatedObject.GetType()));
             }
             MethodInfo onEvent = typeof(EventTrigger).GetMethod(nameof(OnEvent), BindingFlags.NonPublic | BindingFlags.Instance);
-            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, onEvent);
-            _event.AddEventHandler(AssociatedObject, _handler);
+            _event.AddEventHandler(AssociatedObject, Delegate.CreateDelegate(_event.EventHandlerType, this, onEvent));
         }
 
         private void OnEvent(object sender, EventArgs eventArgs)
