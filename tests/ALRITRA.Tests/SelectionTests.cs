@@ -17,7 +17,7 @@ namespace ALRITRA.Tests
         private static TestContainer Licensed(params string[] permissions)
         {
             ALRITRAConsts.BrandId = 1;
-            return TestContainer.Licensed(TestAccredit.For(1, new[] { 1, 2 }, false, permissions));
+            return TestContainer.Licensed(TestAccredit.For(1, new[] { 1, 2 }, permissions));
         }
 
         /// <summary>

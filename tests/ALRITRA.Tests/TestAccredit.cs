@@ -24,7 +24,7 @@ namespace ALRITRA.Tests
         /// <summary>
         /// 授权指定品牌的指定系列
         /// </summary>
-        public static TestAccredit For(int brandId, int[] seriesIds, bool allSeries = false, params string[] permissions)
+        public static TestAccredit For(int brandId, int[] seriesIds, params string[] permissions)
         {
             var brands = new List<BrandSeries>();
             foreach (var seriesId in seriesIds)
@@ -42,7 +42,7 @@ namespace ALRITRA.Tests
                 Area = new int[0],
                 Permission = permission,
                 IsAuth = 2,
-                IsAllSeries = allSeries ? 1 : 0,
+                IsAllSeries = 0,
                 ExpiresOn = DateTime.Now.AddYears(1)
             });
         }
