@@ -17,9 +17,7 @@ namespace ALRITRA
             //数据库：每个上下文使用自己的连接（上下文会改写连接字符串）
             builder.Register(c => new SQLiteConnection()).As<IDbConnection>();
             builder.RegisterType<MainContext>().As<IMainContext>();
-            builder.RegisterType<UserContext>().As<IUserContext>();
             builder.RegisterType<MainUnitOfWork>().As<IMainUnitOfWork>();
-            builder.RegisterType<UserUnitOfWork>().As<IUserUnitOfWork>();
 
             //数据仓储、单位换算
             builder.RegisterAssemblyTypes(ThisAssembly)
