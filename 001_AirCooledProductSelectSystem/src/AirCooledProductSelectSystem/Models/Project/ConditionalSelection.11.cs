@@ -336,7 +336,6 @@ namespace AirCooledProductSelectSystem.Models.Project
                 CurrParalleInMachineCount = $"{machine.TotalUnits}";
                 SetMachineDetaile();
 
-                CondSelectionPermission();
                 NPLVMenuVisibility = reportData.NPLVVisibility ? Visibility.Visible : Visibility.Collapsed;
                 LoadLineMenuVisibility = reportData.LoadLineVisibility ? Visibility.Visible : Visibility.Collapsed;
                 WaterModelMenuVisibility = reportData.WaterModelInfo.IsWaterModelVisibility ? Visibility.Visible : Visibility.Collapsed;
