@@ -105,6 +105,14 @@ namespace AirCooledProductSelectSystem.Models.Project
                 CondWorkingCond.CoolingExchangerWorkingConditionModel = EnumCoolingWorkingConditionModel.FlowCoefficient;
             }
             CondWorkingCond.CoolingDischarge = new VolumeFlowrateValueObjectDto() { Unit = EngineeringUnit.VolumeFlowRate };
+            SetStandardFoulingFactor(normDto);
+        }
+
+        /// <summary>
+        /// 按标准设定污垢系数（换成工程单位）及是否可改
+        /// </summary>
+        private void SetStandardFoulingFactor(NormDto normDto)
+        {
             CondWorkingCond.FoulingFactor = this._unitConvert.ScalingFactor.CaseTo(new CaseUnitValueObjectDto<FoulingFactorValueObjectDto>()
             {
                 Source = new FoulingFactorValueObjectDto

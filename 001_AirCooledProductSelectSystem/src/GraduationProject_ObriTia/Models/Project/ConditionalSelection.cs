@@ -27,35 +27,10 @@ namespace AirCooledProductSelectSystem.Models.Project
                 HotListBoxSelectItem = normDto.Name;
             }
 
-            CondWorkingCond.HeatingDryBulbTemperature = this._unitConvert.Temperature.CaseTo(new CaseUnitValueObjectDto<TemperatureValueObjectDto>()
-            {
-                Source = new TemperatureValueObjectDto()
-                {
-                    Value = normDto.DryBulbTemperature.Value ?? decimal.Zero,
-                    Unit = normDto.DryBulbTemperature.Unit == null ? EngineeringUnit.Temperature :
-                    TemperatureValueObject.Units.ToList().IndexOf(normDto.DryBulbTemperature.Unit),
-                },
-                To = new TemperatureValueObjectDto()
-                {
-                    Unit = EngineeringUnit.Temperature
-                }
-            });
+            CondWorkingCond.HeatingDryBulbTemperature = ToEngineeringTemperature(normDto.DryBulbTemperature);
 
             decimal OutletWaterTemperature = normDto.OutletWaterTemperature.Value ?? decimal.Zero;
-            CondWorkingCond.HeatingOutletWaterTemperature = this._unitConvert.Temperature.CaseTo(new CaseUnitValueObjectDto<TemperatureValueObjectDto>()
-            {
-                Source = new TemperatureValueObjectDto()
-                {
-                    Value = OutletWaterTemperature,
-                    Unit = normDto.OutletWaterTemperature.Unit == null ? EngineeringUnit.Temperature :
-                    TemperatureValueObject.Units.ToList().IndexOf(normDto.OutletWaterTemperature.Unit),
-                },
-                To = new TemperatureValueObjectDto()
-                {
-                    Unit = EngineeringUnit.Temperature
-
-                }
-            });
+            CondWorkingCond.HeatingOutletWaterTemperature = ToEngineeringTemperature(normDto.OutletWaterTemperature);
 
             ObservableCollection<KeyValues<decimal>> temp = new ObservableCollection<KeyValues<decimal>>();
             if (HotListBoxSelectItem.Equals(UIConstant.DEF_SELECTIONSTANDARD_GBT25127))
@@ -79,19 +54,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             }
             else
             {
-                CondWorkingCond.HeatingWaterInletTemperature = this._unitConvert.Temperature.CaseTo(new CaseUnitValueObjectDto<TemperatureValueObjectDto>()
-                {
-                    Source = new TemperatureValueObjectDto()
-                    {
-                        Value = normDto.WaterInletTemperature.Value ?? decimal.Zero,
-                        Unit = normDto.WaterInletTemperature.Unit == null ? EngineeringUnit.Temperature :
-                        TemperatureValueObject.Units.ToList().IndexOf(normDto.WaterInletTemperature.Unit),
-                    },
-                    To = new TemperatureValueObjectDto()
-                    {
-                        Unit = EngineeringUnit.Temperature
-                    }
-                });
+                CondWorkingCond.HeatingWaterInletTemperature = ToEngineeringTemperature(normDto.WaterInletTemperature);
                 if (CondWorkingCond.HeatingWaterInletTemperature?.Value != 0)
                 {
                     CondWorkingCond.HeatingExchangerWorkingConditionModel = EnumHeatingWorkingConditionModel.WaterInletTemperature;
@@ -108,34 +71,9 @@ namespace AirCooledProductSelectSystem.Models.Project
                 Unit = EngineeringUnit.VolumeFlowRate
             };
 
-            CondWorkingCond.FoulingFactor = this._unitConvert.ScalingFactor.CaseTo(new CaseUnitValueObjectDto<FoulingFactorValueObjectDto>()
-            {
-                Source = new FoulingFactorValueObjectDto
-                {
-                    Value = normDto.FoulingFactor.Value ?? decimal.Zero,
-                    Unit = normDto.FoulingFactor.Unit == null ? EngineeringUnit.ScalingFactor :
-                    FoulingFactorValueObject.Units.ToList().IndexOf(normDto.FoulingFactor.Unit)
-                },
-                To = new FoulingFactorValueObjectDto
-                {
-                    Unit = EngineeringUnit.ScalingFactor
-                }
-            });
-            CondWorkingCond.FoulingFactorNotLocked = !normDto.FoulingFactor.Locked;
+            SetStandardFoulingFactor(normDto);
 
-            CondWorkingCond.HeatingWetBulbTemperature = this._unitConvert.Temperature.CaseTo(new CaseUnitValueObjectDto<TemperatureValueObjectDto>()
-            {
-                Source = new TemperatureValueObjectDto()
-                {
-                    Value = normDto.WetBulbTemperature.Value ?? decimal.Zero,
-                    Unit = normDto.WetBulbTemperature.Unit == null ? EngineeringUnit.Temperature :
-                    TemperatureValueObject.Units.ToList().IndexOf(normDto.WetBulbTemperature.Unit)
-                },
-                To = new TemperatureValueObjectDto()
-                {
-                    Unit = EngineeringUnit.Temperature
-                }
-            });
+            CondWorkingCond.HeatingWetBulbTemperature = ToEngineeringTemperature(normDto.WetBulbTemperature);
         }
 
         public void CloneTo(ConditionalSelection desc)
