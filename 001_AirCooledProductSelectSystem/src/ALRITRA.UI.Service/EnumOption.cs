@@ -46,10 +46,10 @@ namespace ALRITRA.UI.Service
                 Array arrs = Enum.GetValues(enumType);
                 //获取枚举值与描述键值对
                 var enumEntityDic = new Dictionary<string, int>();
-                foreach (var item in arrs)
+                foreach (var item in Enum.GetNames(enumType))
                 {
                     //枚举类型描述值 枚举的int值
-                    enumEntityDic.Add(Enum.GetName(enumType, item), (int)item);
+                    enumEntityDic.Add(item, (int)Enum.Parse(enumType, item));
                 }
                 if (enumEntityDic.Keys.Contains(enumName))
                     val = enumEntityDic[enumName];
