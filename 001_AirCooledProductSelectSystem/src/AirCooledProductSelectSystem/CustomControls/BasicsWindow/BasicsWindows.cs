@@ -389,6 +389,7 @@ namespace AirCooledProductSelectSystem.CustomControls.BasicsWindow
                    {
                        CloseStoryBoardCompleted = true;
                        WindowCloseed?.Invoke();
+                       this.Close();
                    };
 
                    ScaleTransform st = new ScaleTransform();
