@@ -17,11 +17,11 @@ namespace AirCooledProductSelectSystem.CustomControls.BasicsWindow
         /// </summary>
         public static bool IsModal<TWindow>(this TWindow wnd) where TWindow : BasicsWindows
         {
-            if (typeof(TWindow).GetField("_showingAsDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
+            if (typeof(Window).GetField("_showingAsDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
             {
                 return false;
             }
-            return Convert.ToBoolean(typeof(TWindow).GetField("_showingAsDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wnd));////获取字段值返回的是对象
+            return Convert.ToBoolean(typeof(Window).GetField("_showingAsDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wnd));////获取字段值返回的是对象
         }
     }
 }
