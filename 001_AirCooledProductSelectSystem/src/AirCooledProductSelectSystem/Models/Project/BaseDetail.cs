@@ -32,8 +32,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             Head = Head == null ? "" : Head;
             if (this.IsVisibility == false)
             {
-                Text = "";
-                Head = "";
+                return "\t";
             }
             return Head + "\t" + Text;
         }
