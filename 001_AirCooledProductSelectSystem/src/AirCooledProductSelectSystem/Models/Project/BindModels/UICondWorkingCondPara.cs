@@ -155,7 +155,7 @@ namespace AirCooledProductSelectSystem.Models.Project.BindModels
         public LengthValueObjectDto Altitude
         {
             get { return _altitude; }
-            set { _altitude = value; RaisePropertyChanged("altitude"); }
+            set { _altitude = value; RaisePropertyChanged("Altitude"); }
         }
 
         private TemperatureValueObjectDto _CoolingOutletWaterTemperature = new TemperatureValueObjectDto();
