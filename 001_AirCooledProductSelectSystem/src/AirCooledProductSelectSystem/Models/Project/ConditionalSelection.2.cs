@@ -36,7 +36,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 var crewModelPriceDto = UIMachineData.MachinePriceDataList.FirstOrDefault(i => i.Id == m.MachineBrandCrewModel.Id);
                 if(crewModelPriceDto != null)
                 {
-                    totalPrice += crewModelPriceDto.Price;
+                    totalPrice += m.Count * crewModelPriceDto.Price;
                 }
                 totalArea += (decimal)(m.Count * m.Machine.BaseCrewLength * m.Machine.BaseCrewWidth);
                 switch(m.SelectionWorkingCondition.Model)
