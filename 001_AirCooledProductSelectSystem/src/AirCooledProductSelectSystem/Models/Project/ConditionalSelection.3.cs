@@ -659,7 +659,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             set
             {
                 _WaterResistanceCurveMenuVisibility = value;
-                RaisePropertyChanged("WaterResistanceCurveMenuVisibility");
+                RaisePropertyChanged("WaterResistanceMenuCurveVisibility");
             }
         }
 
