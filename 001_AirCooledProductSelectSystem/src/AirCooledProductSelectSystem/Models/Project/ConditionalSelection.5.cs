@@ -95,7 +95,12 @@ namespace AirCooledProductSelectSystem.Models.Project
 
         public string NPLVHotListBoxSelectItem
         {
-            get => _NPLVHotListBoxSelectItem; set => _NPLVHotListBoxSelectItem = value;
+            get => _NPLVHotListBoxSelectItem;
+            set
+            {
+                _NPLVHotListBoxSelectItem = value;
+                RaisePropertyChanged("NPLVHotListBoxSelectItem");
+            }
         }
 
         /// <summary>
@@ -485,7 +490,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 }
                 else
                 {
-                    LoadLineMyRecordListBoxSouceSelectItem = LoadLineMyRecordListBoxSouce.FirstOrDefault(m => m.Key == selectitem.Key);
+                    LoadLineMyRecordListBoxSouceSelectItem = LoadLineMyRecordListBoxSouce.FirstOrDefault(m => m.Key == selectitem.Key) ?? LoadLineMyRecordListBoxSouce[0];
                 }
                 LoadLineMyRecordSelectItemDefaultText = LoadLineMyRecordListBoxSouceSelectItem.Text;
                 LoadLoadLineMyRecordList(LoadLineMyRecordListBoxSouceSelectItem.Text);
