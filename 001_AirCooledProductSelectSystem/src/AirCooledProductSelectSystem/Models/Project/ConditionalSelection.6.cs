@@ -40,7 +40,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             {
                 return;
             }
-            var minItem = EditLineDataSource.FirstOrDefault(x => x.load == EditLineDataSource.Where(m => int.Parse(m.load) <= nAppointLoad).Select(m => int.Parse(m.load)).Max().ToString());
+            var minItem = EditLineDataSource.FirstOrDefault(x => x.load == EditLineDataSource.Where(m => int.Parse(m.load) <= nAppointLoad).Select(m => int.Parse(m.load)).DefaultIfEmpty(0).Max().ToString());
             var maxItem = EditLineDataSource.FirstOrDefault(x => x.load == EditLineDataSource.Select(m => int.Parse(m.load)).Max().ToString());
             int.TryParse(minItem == null ? "0" : minItem.load, out int firstX);
             int.TryParse(maxItem == null ? "0" : maxItem.load, out int endX);
@@ -435,7 +435,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 }
             }
             ObservableCollection<PLV> LoadLineDataSources = new ObservableCollection<PLV>();
-            for (int i = 0; (100 - i * _incremental) > 0; i++)
+            for (int i = 0; _incremental > 0 && (100 - i * _incremental) > 0; i++)
             {
                 LoadLineDataSources.Add(new PLV
                 {
