@@ -30,7 +30,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             //机型类型  风冷热泵
             if (ModelIndex + 1 == 2 || ModelIndex + 1 == 3)
             {
-                machines = UIMachineData.MachineInfos.Where(m => (int)m.BaseType == (int)MachineType.AirCooledHotPum)
+                machines = machines.Where(m => (int)m.BaseType == (int)MachineType.AirCooledHotPum)
                     .ToList();
             }
 
