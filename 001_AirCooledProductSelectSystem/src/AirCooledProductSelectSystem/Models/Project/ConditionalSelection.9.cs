@@ -105,7 +105,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 areaId = ProjectData.AreaId,
                 groupId = ProjectData.GroupId
             };
-            if (ProjectData.Units != null && ProjectData.Units.Count() == 0)
+            if (ProjectData.Units == null || ProjectData.Units.Count() == 0)
             {
                 areaDto.Units = null;
             }
