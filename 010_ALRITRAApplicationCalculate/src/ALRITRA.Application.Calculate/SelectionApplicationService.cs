@@ -40,6 +40,8 @@ namespace ALRITRA.ApplicationServices
                         }
                         else if (dto.SelectionWorkingCondition.Norm == "EN14825")
                         {
+                            unit.IPLVA = unit.MachineA.BaseSeer;
+                            unit.IPLVB = unit.MachineB.BaseSeer;
                             unit.IPLV = scaleA.Value * unit.MachineA.BaseSeer + scaleB.Value * unit.MachineB.BaseSeer;
                         }
                     }
@@ -87,6 +89,8 @@ namespace ALRITRA.ApplicationServices
                             var scopB = scopsB.Where(o => o.WaterTemperature == 35).Where(o => o.AmbientTemperature == "Average").FirstOrDefault();
                             if (scopA != null && scopB != null)
                             {
+                                unit.IPLVHA = scopA.BaseScop;
+                                unit.IPLVHB = scopB.BaseScop;
                                 unit.IPLVH = scaleA.Value * scopA.BaseScop + scaleB.Value * scopB.BaseScop;
                             }
                         }

@@ -599,7 +599,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 AppointLoad = "";
                 AppointTemperature = "";
                 Incremental = 25;
-                LoadLineModelIndex = EnumConditionModel.Refrigeration;
+                LoadLineModelIndex = ModelIndex == 1 ? EnumConditionModel.Heating : EnumConditionModel.Refrigeration;
                 Watermark = 0;
                 LoadSetting = EnumLoadSetting.Loadincrement;
                 OutletWaterTemperatureType = EnumConsAssiSelection.Constant;

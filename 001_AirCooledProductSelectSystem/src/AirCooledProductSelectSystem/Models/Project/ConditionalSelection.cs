@@ -365,7 +365,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                         GetABWeightedProportion(selection.UnitCalculateA.QcBrine.Value, selection.UnitCalculateB.QcBrine.Value, ref ProportionA, ref ProportionB);
                         decimal itemIPLVA = selection.IPLVA * ProportionA;
                         decimal itemIPLVB = selection.IPLVB * ProportionB;
-                        selection.IPLV=  (itemIPLVA + itemIPLVB)/2;
+                        selection.IPLV=  (itemIPLVA + itemIPLVB);
                     }
                     selection.UnitCalculate.VcBrine = selection.UnitCalculateA.VcBrine + selection.UnitCalculateB.VcBrine;
                     selection.UnitCalculate.Tin = selection.UnitCalculateA.Tin;
@@ -391,7 +391,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                         GetABWeightedProportion(selection.UnitCalculateHA.QcBrine.Value, selection.UnitCalculateHB.QcBrine.Value, ref ProportionA, ref ProportionB);
                         decimal itemIPLVA = selection.IPLVHA * ProportionA;
                         decimal itemIPLVB = selection.IPLVHB * ProportionB;
-                        selection.IPLVH = (itemIPLVA + itemIPLVB) / 2;
+                        selection.IPLVH = (itemIPLVA + itemIPLVB);
                     }
                     selection.UnitCalculateH.VcBrine = selection.UnitCalculateHA.VcBrine + selection.UnitCalculateHB.VcBrine;
                     selection.UnitCalculateH.Tin = selection.UnitCalculateHA.Tin;
