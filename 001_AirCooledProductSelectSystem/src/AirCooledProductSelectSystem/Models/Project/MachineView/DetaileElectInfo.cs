@@ -169,7 +169,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
             }
             else if (StartMode == enumStartMode.VFDStarter)
             {
-                StartElectricity = GetStartRatedCurrent(ostype);
+                StartElectricity = GetStartRatedCurrent(Machine == selectionUnit.MachineB ? 2 : 1);
             }
             else if (StartMode == enumStartMode.DirectOnLine)
             {
@@ -179,7 +179,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
             {
                 if (ostype == 2)
                 {
-                    StartElectricity = GetStartRatedCurrent(ostype);
+                    StartElectricity = GetStartRatedCurrent(Machine == selectionUnit.MachineB ? 2 : 1);
                 }
                 else
                 {
@@ -648,7 +648,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
 
         private string GetMaximumOperatingCurrent(MachineDto Machine,decimal PowerS1,decimal PowerS2, bool SuffixUnit = true)
         {
-            decimal ostype = (int)selectionUnit.Machine.BaseOsType;
+            decimal ostype = (int)Machine.BaseOsType;
             decimal power_s1_fan = Machine.WindHeatMotorElectricity * Machine.WindHeatFanNum / ostype;
             decimal power_s2_fan = _unitConvert.PowerCastTo(Machine.WindHeatMotorPower, "kW", PowerValueObject.Units.ToList().FindIndex(o => o == "W")).Value * Machine.WindHeatFanNum / ostype;
             string TextCurrentUnit = string.Empty;
