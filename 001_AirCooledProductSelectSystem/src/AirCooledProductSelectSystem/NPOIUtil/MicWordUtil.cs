@@ -563,6 +563,7 @@ namespace AirCooledProductSelectSystem.NPOIUtil
 
             int index = 3;
             int valueIndex = -1;
+            int coldWritten = 0;
 
             if (coldTemp.Count > 0)
             {
@@ -586,10 +587,11 @@ namespace AirCooledProductSelectSystem.NPOIUtil
                     }
 
                     string value = pp.GetValue(cold).ToString();
-                    if (i != 0 && i % 2 == 0)
+                    if (coldWritten != 0 && coldWritten % 2 == 0)
                     {
                         index += 1;
                     }
+                    coldWritten++;
                     if (valueIndex % 2 == 1)
                     {
                         valueIndex = 0;
@@ -632,15 +634,24 @@ namespace AirCooledProductSelectSystem.NPOIUtil
 
                 table.Cell(index, 1).Merge(table.Cell(index, 2));
                 index++;
+                int heatWritten = 0;
                 for (int i = 0; i < heatTemp.Count; i++)
                 {
                     PropertyInfo pp = heatTemp[i];
 
+                    //判断是否需要压差/压力量度过滤
+                    PressureAttrbute pressAtbute = pp.GetCustomAttribute(typeof(PressureAttrbute)) as PressureAttrbute;
+                    if (pressAtbute != null && pressAtbute.ControlType == PressureAttrbute.GetCorrectPressure.Measuring)
+                    {
+                        continue;
+                    }
+
                     string value = pp.GetValue(heat).ToString();
-                    if (i != 0 && i % 2 == 0)
+                    if (heatWritten != 0 && heatWritten % 2 == 0)
                     {
                         index += 1;
                     }
+                    heatWritten++;
                     if (valueIndex % 2 == 1)
                     {
                         valueIndex = 0;
@@ -1336,15 +1347,15 @@ namespace AirCooledProductSelectSystem.NPOIUtil
             table.PreferredWidth = maxWidth;
             for (int i = 1; i < rows + 1; i++)
             {
-                for (int j = 2; j < cols + 1; j++)
+                for (int j = 1; j < cols + 1; j++)
                 {
-                    if (i == 0)
+                    if (i == 1)
                     {
-                        table.Cell(i, j).Range.Text = data[j - 2].Key;
+                        table.Cell(i, j).Range.Text = data[j - 1].Key;
                     }
                     else
                     {
-                        table.Cell(i, j).Range.Text = data[j - 2].Text;
+                        table.Cell(i, j).Range.Text = data[j - 1].Text;
                     }
 
                 }
@@ -1613,14 +1624,16 @@ namespace AirCooledProductSelectSystem.NPOIUtil
             if (module == null)
                 module = Type.GetTypeFromProgID("wps.Application");
 
+            if (targetPath == null) throw new ArgumentNullException("wpsFilename");
+
             this.wps = Activator.CreateInstance(module);
 
-            if (targetPath == null) throw new ArgumentNullException("wpsFilename");
             string pdfFilename = targetPath;
             string output = System.IO.Path.ChangeExtension(pdfFilename, "pdf");
+            dynamic documents = null;
             try
             {
-                dynamic documents = this.wps.Documents.Open(pdfFilename, Visible: false);
+                documents = this.wps.Documents.Open(pdfFilename, Visible: false);
 
                 documents.ExportAsFixedFormat(output,WdExportFormat.wdExportFormatPDF);
                 documents.Close();
@@ -1628,6 +1641,23 @@ namespace AirCooledProductSelectSystem.NPOIUtil
             }
             catch
             {
+                throw;
+            }
+            finally
+            {
+                try
+                {
+                    if (documents != null)
+                    {
+                        documents.Close();
+                    }
+                }
+                finally
+                {
+                    this.wps.Quit();
+                    Marshal.ReleaseComObject(this.wps);
+                    this.wps = null;
+                }
             }
 
             return System.IO.Path.ChangeExtension(targetPath, "pdf");
