@@ -3,6 +3,7 @@ using ALRITRA.Dtos;
 using ALRITRA.Enums;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 
@@ -59,7 +60,7 @@ namespace AirCooledProductSelectSystem.UIData
         /// <returns></returns>
         public static decimal NumberValidBitDecimal(decimal? modifyValue, int degit = 2)
         {
-            decimal.TryParse(NumberValidBit(modifyValue, degit), out decimal result);
+            decimal.TryParse(NumberValidBit(modifyValue, degit), NumberStyles.Float, CultureInfo.CurrentCulture, out decimal result);
             return result;
         }
         /// <summary>
@@ -100,7 +101,7 @@ namespace AirCooledProductSelectSystem.UIData
             else if (abValue >= decimal.One && abValue <= base10)
             {
                 #region 数值绝对值的范围是1-100
-                var str1 = string.Format("{0}", Math.Truncate(value));
+                var str1 = string.Format("{0}", Math.Truncate(abValue));
                 t = Math.Round(value, TransferBit);
                 var strlenth1 = str1.Length;//值的位数
                 return ResultSeizeASeat(t, TransferBit - strlenth1);
@@ -109,7 +110,7 @@ namespace AirCooledProductSelectSystem.UIData
             else if (abValue > base10)
             {
                 #region 数值绝对值的范围大于100
-                var str1 = string.Format("{0}", Math.Truncate(value));
+                var str1 = string.Format("{0}", Math.Truncate(abValue));
                 var strlenth1 = str1.Length / degit;//10的倍数
                 var x = str1.Length % degit;
                 if (x == 0) strlenth1 -= 1;
@@ -154,7 +155,7 @@ namespace AirCooledProductSelectSystem.UIData
                     }
                 }
                 t = Math.Round(value, TransferBit);
-                return ResultSeizeASeat(t, degit);
+                return ResultSeizeASeat(t, TransferBit);
                 #endregion
             }
             return ResultSeizeASeat((decimal)Math.Round((double)t, TransferBit), degit);
