@@ -118,7 +118,7 @@ namespace AirCooledProductSelectSystem.Models.Project
 
             desc.CondWorkingCond.HeatingLockWaterFlow = this.CondWorkingCond.HeatingLockWaterFlow;
             desc.CondWorkingCond.HeatingOutletWaterTemperature = new TemperatureValueObjectDto { Unit = this.CondWorkingCond.HeatingOutletWaterTemperature.Unit, Value = this.CondWorkingCond.HeatingOutletWaterTemperature.Value };
-            desc.CondWorkingCond.HeatingWaterInletTemperature = new TemperatureValueObjectDto { Unit = this.CondWorkingCond.HeatingWaterInletTemperature.Unit, Value = this.CondWorkingCond.HeatingWaterInletTemperature.Value };
+            desc.CondWorkingCond.HeatingWaterInletTemperature = this.CondWorkingCond.HeatingWaterInletTemperature == null ? null : new TemperatureValueObjectDto { Unit = this.CondWorkingCond.HeatingWaterInletTemperature.Unit, Value = this.CondWorkingCond.HeatingWaterInletTemperature.Value };
             desc.CondWorkingCond.HeatingFlowCoeffictient = this.CondWorkingCond.HeatingFlowCoeffictient;
             desc.CondWorkingCond.HeatingDischarge = this.CondWorkingCond.HeatingDischarge;
             desc.CondWorkingCond.HeatingExchangerWorkingConditionModel = this.CondWorkingCond.HeatingExchangerWorkingConditionModel;
