@@ -32,7 +32,7 @@ namespace AirCooledProductSelectSystem.Views.Detaileds
 
             FileStream stream = new FileStream(picPath, FileMode.Create);
             int x = (int)_chart.ActualWidth, y = (int)_chart.ActualHeight + 20;
-            RenderTargetBitmap bmp = new RenderTargetBitmap(x, y, 100, 100, PixelFormats.Pbgra32);
+            RenderTargetBitmap bmp = new RenderTargetBitmap(x, y, 96, 96, PixelFormats.Pbgra32);
             bmp.Render(_chart);
             PngBitmapEncoder pe = new PngBitmapEncoder();
             pe.Frames.Add(BitmapFrame.Create(bmp));
