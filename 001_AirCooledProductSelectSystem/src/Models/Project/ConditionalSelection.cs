@@ -101,7 +101,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                             ShowMsg.MessageTipInfo(_language.GetLangText("F_CombinationSelection") + "[" + string.Join(",", mc.Select(m => m.Key).ToArray()) + "]" + _language.GetLangText("C_NumberOfUnitsNotSet"), CurrentWindow);
                             return;
                         }
-                        var sema = MachineSetListBoxSouce.GroupBy(m => m.SelectMachineName?.Text).Select(s =>
+                        var sema = MachineSetListBoxSouce.Where(m => !string.IsNullOrWhiteSpace(m.SelectMachineName?.Text)).GroupBy(m => m.SelectMachineName?.Text).Select(s =>
                           {
                               return new
                               {
