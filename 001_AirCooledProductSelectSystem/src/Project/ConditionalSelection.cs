@@ -735,11 +735,11 @@ namespace AirCooledProductSelectSystem.Models.Project
                             }
                             else if (autoValue > 12 && autoValue <= 20)
                             {
-                                val = 0.034m * autoValue + 0.695m;
+                                val = 0.34m * autoValue + 6.95m;
                             }
                             else if (autoValue > 20)
                             {
-                                val = 0.0006414m * autoValue + 0.0015931m;
+                                val = 0.6414m * autoValue + 1.5931m;
                             }
 
                             var convert = _unitConvert.TemperatureCastTo(val, "℃", EngineeringUnit.Temperature);
@@ -783,7 +783,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                             }
                             else if (autoValue > 11 && autoValue <= 13.75m)
                             {
-                                val = (autoValue - 0.695m) / 0.034m;
+                                val = (autoValue - 6.95m) / 0.34m;
                             }
                             else if (autoValue > 13.75m && autoValue <= 14.42m)
                             {
@@ -791,7 +791,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                             }
                             else if (autoValue > 14.42m)
                             {
-                                val = (autoValue - 0.0015931m) / 0.0006414m;
+                                val = (autoValue - 1.5931m) / 0.6414m;
                             }
 
                             var convert = _unitConvert.TemperatureCastTo(val, "℃", EngineeringUnit.Temperature);
