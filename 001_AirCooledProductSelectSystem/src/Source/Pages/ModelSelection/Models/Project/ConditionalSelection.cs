@@ -962,7 +962,7 @@ namespace AirCooledProductSelectSystem.Models.Project
 
                 if (ListselectionFilter.Count > 0)
                 {
-                    selectionListFilter = ListselectionFilter[0];
+                    selectionListFilter = ListselectionFilter.Where(m => "unparallel".Equals(m.Schename)).FirstOrDefault();
                 }
 
                 var localMachineGrid = (QueryFilterOrderMachineData(localMachineParametersInfoList, selectionListFilter))
