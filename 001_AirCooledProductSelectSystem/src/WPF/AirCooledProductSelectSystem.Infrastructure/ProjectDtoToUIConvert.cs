@@ -125,7 +125,7 @@ namespace AirCooledProductSelectSystem
         private void UICondBasicConfig(CondBasicConfigDto condBasicConfigDto, ConditionalSelection selection)
         {
             var CondBasicConfig = selection?.CondBasicConfig;
-            if (condBasicConfigDto == null || condBasicConfigDto.ControlMode == null)
+            if (condBasicConfigDto == null)
             {
                 return;
             }
