@@ -394,7 +394,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                                     {
                                         Lift = selectionUnit.HeightLiftHB;
                                     }
-                                    objOutsidePressure = Lift * 9.8m - selectionUnit.WatersidePressureDropHA;
+                                    objOutsidePressure = Lift * 9.8m - selectionUnit.WatersidePressureDropHB;
                                 }
                                 else
                                 {
@@ -410,7 +410,7 @@ namespace AirCooledProductSelectSystem.Models.Project.MachineView
                                     {
                                         Lift = selectionUnit.HeightLiftB;
                                     }
-                                    objOutsidePressure = Lift * 9.8m - selectionUnit.WatersidePressureDropA;
+                                    objOutsidePressure = Lift * 9.8m - selectionUnit.WatersidePressureDropB;
                                 }
                                 break;
                         }
