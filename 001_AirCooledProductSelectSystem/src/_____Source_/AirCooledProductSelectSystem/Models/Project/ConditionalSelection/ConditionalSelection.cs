@@ -181,7 +181,7 @@ namespace AirCooledProductSelectSystem.Models.Project
             this.AppointLoad = "";
             this.AppointTemperature = "";
             this.Incremental = 10;
-            this.LoadLineModelIndex = EnumConditionModel.Refrigeration;
+            this.LoadLineModelIndex = this.ModelIndex == 1 ? EnumConditionModel.Heating : EnumConditionModel.Refrigeration;
             this.Watermark = 10;
             this.LoadSetting = EnumLoadSetting.Loadincrement;
             this.OutletWaterTemperatureType = EnumConsAssiSelection.Constant;
@@ -194,6 +194,7 @@ namespace AirCooledProductSelectSystem.Models.Project
 
             if (machinedata.selectionUnit == null)
             {
+                this.IsLoadLineLoading = false;
                 return;
             }
 
