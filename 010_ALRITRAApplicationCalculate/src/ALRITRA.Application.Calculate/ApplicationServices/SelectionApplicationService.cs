@@ -388,9 +388,9 @@ namespace ALRITRA.ApplicationServices
                                 //获取一个单元模块的制冷量(给水温度、供水量)
                                 var ucvoT = new ValueObjects.UnitCalculateValueObject()
                                 {
-                                    Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature,
+                                    Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH,
                                     QcBrine = swc.SelectionCriteria.SelectionCapacityH.Capacity,
-                                    VcBrine = swc.WatersideHeatExchangerWorkingCondition.WaterFlow
+                                    VcBrine = swc.WatersideHeatExchangerWorkingCondition.WaterFlowH
                                 };
                                 //获取制冷量水的cp水
                                 ucvoT = _plv.GetPwaterAndCpWater(ucvoT);
@@ -406,37 +406,39 @@ namespace ALRITRA.ApplicationServices
                                     //获取一个单元模块的制冷量(给水温度、供水量)
                                     var ucvoT = new UnitCalculateValueObjectDto()
                                     {
-                                        Tev = swc.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature,
-                                        Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature,
+                                        Tev = swc.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature,
+                                        Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH,
                                         LoadOrHz = 100,
                                     };
                                     var ucvoT1 = new UnitCalculateValueObjectDto()
                                     {
-                                        Tev = swc.WindsideHeatExchangerWorkingCondition.CoolingDryBulbTemperature,
-                                        Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperature,
+                                        Tev = swc.WindsideHeatExchangerWorkingCondition.HotDryBulbTemperature,
+                                        Tout = swc.WatersideHeatExchangerWorkingCondition.OutletWaterTemperatureH,
                                         LoadOrHz = 100,
                                     };
                                     ucvoT = _mapper.Map<UnitCalculateValueObjectDto>(_plv.GetQrWaterAndPrWater(_mapper.Map<ValueObjects.UnitCalculateValueObject>(ucvoT), ucB.Performances));
                                     ucvoT1 = _mapper.Map<UnitCalculateValueObjectDto>(_plv.GetQrWaterAndPrWater(_mapper.Map<ValueObjects.UnitCalculateValueObject>(ucvoT1), ucA.Performances));
                                     ucB.IsBp = ucA.IsBp = false;
                                     ucB.Mode = ucA.Mode = UnitCalculateMode.TemperatureDifferenceAndWorking;
+                                    ucvoT.QcBrine = ucvoT.QrWater;
+                                    ucvoT1.QcBrine = ucvoT1.QrWater;
                                     // 计算单元模块的温差
                                     #region C
                                     {
                                         while (true)
                                         {
                                             var QcScaleC = ucvoT.QcBrine / ucvoT1.QcBrine;
-                                            ucB.WaterFlow = swc.WatersideHeatExchangerWorkingCondition.WaterFlow * QcScaleC / (recycleCount + QcScaleC);
-                                            ucA.WaterFlow = swc.WatersideHeatExchangerWorkingCondition.WaterFlow / (recycleCount + QcScaleC);
+                                            ucB.WaterFlow = swc.WatersideHeatExchangerWorkingCondition.WaterFlowH * QcScaleC / (recycleCount + QcScaleC);
+                                            ucA.WaterFlow = swc.WatersideHeatExchangerWorkingCondition.WaterFlowH / (recycleCount + QcScaleC);
                                             var ucvoTT = await GetUnitCalculateValueObjectAsync(ucB);
                                             ucvoT = ucvoTT;
                                             ucvoT1 = await GetUnitCalculateValueObjectAsync(ucA);
-                                            if (Convert.ToInt32(ucvoT.QcBrine / ucvoT1.QcBrine * 1000000) != Convert.ToInt32(ucvoT.VcBrine / ucvoT1.VcBrine * 1000000))
+                                            if (Convert.ToInt32(ucvoT.QcBrine / ucvoT1.QcBrine * 1000000) == Convert.ToInt32(ucvoT.VcBrine / ucvoT1.VcBrine * 1000000))
                                             {
-                                                ucvoAMax = ucvoT;
-                                                ucvoA = ucvoT;
-                                                ucvoBMax = ucvoT1;
-                                                ucvoB = ucvoT1;
+                                                ucvoHAMax = ucvoT;
+                                                ucvoHA = ucvoT;
+                                                ucvoHBMax = ucvoT1;
+                                                ucvoHB = ucvoT1;
                                                 ucvoT = null;
                                                 break;
                                             }
@@ -499,8 +501,8 @@ namespace ALRITRA.ApplicationServices
                                             {
                                                 ucB.IsBp = true;
                                                 ucB.Capacity = swc.SelectionCriteria.SelectionCapacityH.Capacity - (decimal)ucvoHBTMax.QcBrine;
-                                                ucvoA = await GetUnitCalculateValueObjectAsync(ucB);
-                                                ucvoB = ucvoHBTMax;
+                                                ucvoHA = await GetUnitCalculateValueObjectAsync(ucB);
+                                                ucvoHB = ucvoHBTMax;
                                             }
                                         }
                                         else
@@ -513,8 +515,8 @@ namespace ALRITRA.ApplicationServices
                                             {
                                                 ucA.IsBp = true;
                                                 ucA.Capacity = swc.SelectionCriteria.SelectionCapacityH.Capacity - (decimal)ucvoHATMax.QcBrine;
-                                                ucvoB = await GetUnitCalculateValueObjectAsync(ucA);
-                                                ucvoA = ucvoHATMax;
+                                                ucvoHB = await GetUnitCalculateValueObjectAsync(ucA);
+                                                ucvoHA = ucvoHATMax;
                                             }
                                         }
                                         if (machine.ObjIsBp)
