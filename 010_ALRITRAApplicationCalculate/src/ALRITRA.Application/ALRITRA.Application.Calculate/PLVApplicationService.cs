@@ -230,6 +230,8 @@ namespace ALRITRA.ApplicationServices
                                     ucA.IsBp = ucB.IsBp = false;
 
                                     ucA.Mode = ucB.Mode = UnitCalculateMode.WaterFlow;
+                                    ucvoTA.QcBrine = ucvoTA.QrWater;
+                                    ucvoTB.QcBrine = ucvoTB.QrWater;
 
                                     decimal? scale;
 
@@ -244,7 +246,7 @@ namespace ALRITRA.ApplicationServices
                                         ucvoTB = await UnitCalculate(ucB);
                                     }
                                     while (
-                                        (Convert.ToInt32((ucvoTA.QcBrine / ucvoTB.QcBrine) * 1000000)) ==
+                                        (Convert.ToInt32((ucvoTA.QcBrine / ucvoTB.QcBrine) * 1000000)) !=
                                         (Convert.ToInt32((ucvoTA.VcBrine / ucvoTB.VcBrine) * 1000000))
                                     );
 
@@ -377,6 +379,7 @@ namespace ALRITRA.ApplicationServices
                     }
                     catch
                     {
+                        ucvoA = null;
                     }
 
                     try
@@ -385,6 +388,7 @@ namespace ALRITRA.ApplicationServices
                     }
                     catch
                     {
+                        ucvoB = null;
                     }
 
                     if (ucvoA != null && ucvoB != null)
@@ -487,6 +491,7 @@ namespace ALRITRA.ApplicationServices
                     }
                     catch
                     {
+                        ucvoA = null;
                     }
 
                     if (ucvoA != null)
@@ -737,7 +742,7 @@ namespace ALRITRA.ApplicationServices
                     }
                     catch
                     {
-                        ucvoA.PcBrine = null;
+                        ucvoB.PcBrine = null;
                     }
 
                     if (!ucvoA.PcBrine.HasValue)
@@ -1690,7 +1695,7 @@ namespace ALRITRA.ApplicationServices
                     }
                 }
                 while (
-                    Convert.ToInt32((Vh1 / Vh2) * oldValue) ==
+                    Convert.ToInt32((Vh1 / Vh2) * num) !=
                     Convert.ToInt32((Qc1 / Qc2) * num)
                 );
 
