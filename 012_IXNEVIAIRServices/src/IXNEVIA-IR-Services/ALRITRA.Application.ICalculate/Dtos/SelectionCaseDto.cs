@@ -37,12 +37,12 @@ namespace ALRITRA.Dtos
         /// <summary>
         /// 能效比
         /// </summary>
-        public decimal COP => Capacity / Power;
+        public decimal COP => Power == 0 ? 0 : Capacity / Power;
 
         /// <summary>
         /// 制热能效比
         /// </summary>
-        public decimal COPH => CapacityH / PowerH;
+        public decimal COPH => PowerH == 0 ? 0 : CapacityH / PowerH;
         public IList<SelectionUnitDto> SelectionUnits { get; set; }
     }
 }
