@@ -68,7 +68,7 @@ namespace ALRITRA.ApplicationServices
         {
             #region + 获取机组数据
 
-            IEnumerable<Machine> query = null;
+            IEnumerable<Machine> query = new List<Machine>();
 
             if (dto.UnitId.HasValue)
             {
