@@ -1696,10 +1696,6 @@ namespace ALRITRA.InfrastructureServices
                         Unit = TemperatureValueObject.Units.ToList().FindIndex(o => o == "℃")
                     };
                 }
-                else
-                {
-                    plv.VolumeFlow.Value += (decimal)ucvoB.VcBrine;
-                }
                 #endregion
 
                 #region 体积流量
@@ -1764,7 +1760,9 @@ namespace ALRITRA.InfrastructureServices
                 MachineId = o.MachineId,
                 OutputPowerOne = Convert.ToDecimal(o.OutputPowerOne * ucvo.Pf),
                 OutputPowerTwo = Convert.ToDecimal(o.OutputPowerTwo * ucvo.Pf),
-                RefrigeratingOutput = Convert.ToDecimal(o.RefrigeratingOutput * ucvo.Pf)
+                RefrigeratingOutput = Convert.ToDecimal(o.RefrigeratingOutput * ucvo.Cf),
+                Ninoise = o.Ninoise,
+                Hspf = o.Hspf
             });
         }
     }
