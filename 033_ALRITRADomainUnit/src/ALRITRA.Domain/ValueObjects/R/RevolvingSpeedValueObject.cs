@@ -17,11 +17,11 @@ namespace ALRITRA.ValueObjects
             if (Formulas == null)
             {
                 Formulas = new Dictionary<string, Func<decimal, decimal>>();
-                Formulas.Add("0=>1", (n) => n * 2 * decimal.Parse(Math.PI.ToString()));
-                Formulas.Add("0=>2", (n) => n * 2 * 60 * decimal.Parse(Math.PI.ToString()));
-                Formulas.Add("1=>0", (n) => n / (2 * decimal.Parse(Math.PI.ToString())));
+                Formulas.Add("0=>1", (n) => n / (2 * decimal.Parse(Math.PI.ToString())));
+                Formulas.Add("0=>2", (n) => n * 60 / (2 * decimal.Parse(Math.PI.ToString())));
+                Formulas.Add("1=>0", (n) => n * 2 * decimal.Parse(Math.PI.ToString()));
                 Formulas.Add("1=>2", (n) => n * 60);
-                Formulas.Add("2=>0", (n) => n / (120 * decimal.Parse(Math.PI.ToString())));
+                Formulas.Add("2=>0", (n) => n * 2 * decimal.Parse(Math.PI.ToString()) / 60);
                 Formulas.Add("2=>1", (n) => n / 60);
             }
             return Formulas;
