@@ -22,9 +22,9 @@ namespace ALRITRA.ApplicationServices
     }
     public class TemperatureDifferenceApplicationService : ITemperatureDifferenceApplicationService
     {
-        private readonly ITemperatureCase _unitCase;
+        private readonly ITemperatureDifferenceCase _unitCase;
 
-        public TemperatureDifferenceApplicationService(ITemperatureCase unitCase)
+        public TemperatureDifferenceApplicationService(ITemperatureDifferenceCase unitCase)
         {
             this._unitCase = unitCase;
         }

@@ -17,12 +17,12 @@ namespace ALRITRA.ValueObjects
             if (Formulas == null)
             {
                 Formulas = new Dictionary<string, Func<decimal, decimal>>();
-                Formulas.Add("0=>1", (n) => n * 1.8M + 32);
-                Formulas.Add("0=>2", (n) => n + 273.15M);
-                Formulas.Add("1=>0", (n) => (n - 32) / 1.8M);
-                Formulas.Add("1=>2", (n) => (n - 32) / 1.8M + 273.15M);
-                Formulas.Add("2=>0", (n) => n - 273.15M);
-                Formulas.Add("2=>1", (n) => (n - 273.15M) * 1.8M + 32);
+                Formulas.Add("0=>1", (n) => n * 1.8M);
+                Formulas.Add("0=>2", (n) => n);
+                Formulas.Add("1=>0", (n) => n / 1.8M);
+                Formulas.Add("1=>2", (n) => n / 1.8M);
+                Formulas.Add("2=>0", (n) => n);
+                Formulas.Add("2=>1", (n) => n * 1.8M);
             }
             return Formulas;
         }
