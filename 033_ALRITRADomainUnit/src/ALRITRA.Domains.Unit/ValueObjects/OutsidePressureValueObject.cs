@@ -49,7 +49,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("2=>3", (n) => n * 1000);
                 Formulas.Add("2=>4", (n) => n / 101325e-5M);
                 Formulas.Add("2=>5", (n) => n / 133322368E-11M);
-                Formulas.Add("2=>6", (n) => n / 338638815E-11M);
+                Formulas.Add("2=>6", (n) => n / 338638815E-10M);
                 Formulas.Add("2=>7", (n) => n / 6894757E-8M);
                 Formulas.Add("2=>8", (n) => n / 10);
                 Formulas.Add("2=>9", (n) => n / 980638e-7M);
@@ -75,7 +75,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("4=>2", (n) => n * 101325e-5M);
                 Formulas.Add("4=>3", (n) => n * 101325e-2M);
                 Formulas.Add("4=>5", (n) => n / 13158E-7M);
-                Formulas.Add("4=>6", (n) => n / 33421053e-10M);
+                Formulas.Add("4=>6", (n) => n / 33421053e-9M);
                 Formulas.Add("4=>7", (n) => n / 68045961e-9M);
                 Formulas.Add("4=>8", (n) => n / 98692327e-7M);
                 Formulas.Add("4=>9", (n) => n / 967814e-7M);
@@ -101,7 +101,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("6=>1", (n) => n * 338638815e-8M);
                 Formulas.Add("6=>2", (n) => n * 338638815e-10M);
                 Formulas.Add("6=>3", (n) => n * 338638815e-7M);
-                Formulas.Add("6=>4", (n) => n * 33421053e-10M);
+                Formulas.Add("6=>4", (n) => n * 33421053e-9M);
                 Formulas.Add("6=>5", (n) => n * 254E-1M);
                 
 
