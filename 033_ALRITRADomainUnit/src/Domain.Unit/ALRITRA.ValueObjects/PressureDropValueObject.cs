@@ -69,7 +69,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("4=>2", n => n * 1.01325M);
                 Formulas.Add("4=>3", n => n * 1013.25M);
                 Formulas.Add("4=>5", n => n / 0.0013158M);
-                Formulas.Add("4=>6", n => n / 0.0033421053M);
+                Formulas.Add("4=>6", n => n / 0.033421053M);
                 Formulas.Add("4=>7", n => n / 0.068045961M);
                 Formulas.Add("4=>8", n => n / 9.8692327M);
                 Formulas.Add("4=>9", n => n / 0.0967814M);
@@ -92,7 +92,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("6=>1", n => n * 3.38638815M);
                 Formulas.Add("6=>2", n => n * 0.0338638815M);
                 Formulas.Add("6=>3", n => n * 33.8638815M);
-                Formulas.Add("6=>4", n => n * 0.0033421053M);
+                Formulas.Add("6=>4", n => n * 0.033421053M);
                 Formulas.Add("6=>5", n => n * 25.4M);
                 Formulas.Add("6=>7", n => n / 2.0360209M);
                 Formulas.Add("6=>8", n => n / 295.2998751M);

@@ -75,7 +75,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("4=>2", n => n * 1.01325m);
                 Formulas.Add("4=>3", n => n * 1013.25m);
                 Formulas.Add("4=>5", n => n / 0.0013158m);
-                Formulas.Add("4=>6", n => n / 0.0033421053m);
+                Formulas.Add("4=>6", n => n / 0.033421053m);
                 Formulas.Add("4=>7", n => n / 0.068045961m);
                 Formulas.Add("4=>8", n => n / 9.8692327m);
                 Formulas.Add("4=>9", n => n / 0.0967814m);
@@ -98,7 +98,7 @@ namespace ALRITRA.ValueObjects
                 Formulas.Add("6=>1", n => n * 3.38638815m);
                 Formulas.Add("6=>2", n => n * 0.0338638815m);
                 Formulas.Add("6=>3", n => n * 33.8638815m);
-                Formulas.Add("6=>4", n => n * 0.0033421053m);
+                Formulas.Add("6=>4", n => n * 0.033421053m);
                 Formulas.Add("6=>5", n => n * 25.4m);
                 Formulas.Add("6=>7", n => n / 2.0360209m);
                 Formulas.Add("6=>8", n => n / 295.2998751m);
