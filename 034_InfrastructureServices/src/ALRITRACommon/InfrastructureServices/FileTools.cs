@@ -69,6 +69,7 @@ namespace ALRITRA.InfrastructureServices
                 catch (Exception e)
                 {
                     _log.Error($"{e}");
+                    throw;
                 }
                 finally
                 {
@@ -112,6 +113,7 @@ namespace ALRITRA.InfrastructureServices
                 catch (Exception e)
                 {
                     _log.Error($"{e}");
+                    throw;
                 }
                 finally
                 {
@@ -156,6 +158,7 @@ namespace ALRITRA.InfrastructureServices
             catch (Exception e)
             {
                 _log.Error($"{e}");
+                throw;
             }
             finally
             {
@@ -198,6 +201,7 @@ namespace ALRITRA.InfrastructureServices
             catch (Exception e)
             {
                 _log.Error($"{e}");
+                throw;
             }
             finally
             {
