@@ -67,6 +67,7 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
             {
                 //事物回滚
                 this._unitOfWork.Rollback();
+                throw;
             }
             return ret?.FirstOrDefault();
         }
