@@ -66,6 +66,7 @@ namespace ALRITRA.InfrastructureServices.MainRepositories
             {
                 //事物回滚
                 this._unitOfWork.Rollback();
+                throw;
             }
             return ret;
         }
