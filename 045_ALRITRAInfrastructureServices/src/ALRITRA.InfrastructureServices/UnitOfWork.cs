@@ -42,6 +42,7 @@ namespace ALRITRA.InfrastructureServices
             if (_transaction != null)
             {
                 _transaction.Commit();
+                _transaction = null;
             }
 
             _dbContext.Close();
@@ -55,6 +56,7 @@ namespace ALRITRA.InfrastructureServices
             if (_transaction != null)
             {
                 _transaction.Rollback();
+                _transaction = null;
             }
 
             _dbContext.Close();
