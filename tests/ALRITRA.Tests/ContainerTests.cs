@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autofac;
@@ -53,6 +54,14 @@ namespace ALRITRA.Tests
                 To = new PressureValueObjectDto { Unit = 4 }
             });
             Assert.Equal(1M, atm.Value);
+
+            // 面积、能效、温差、压力、转速的换算系数
+            Assert.Equal(1M, app.Resolve<IAcreageApplicationService>().CaseTo(new CaseUnitValueObjectDto<AcreageValueObjectDto> { Source = new AcreageValueObjectDto { Value = 645.16M, Unit = 1 }, To = new AcreageValueObjectDto { Unit = 3 } }).Value);
+            Assert.Equal(3.412038M, app.Resolve<ICoefficientOfPerformanceApplicationService>().CaseTo(new CaseUnitValueObjectDto<CoefficientOfPerformanceValueObjectDto> { Source = new CoefficientOfPerformanceValueObjectDto { Value = 1M, Unit = 0 }, To = new CoefficientOfPerformanceValueObjectDto { Unit = 2 } }).Value);
+            Assert.Equal(18M, app.Resolve<ITemperatureDifferenceApplicationService>().CaseTo(new CaseUnitValueObjectDto<TemperatureDifferenceValueObjectDto> { Source = new TemperatureDifferenceValueObjectDto { Value = 10M, Unit = 0 }, To = new TemperatureDifferenceValueObjectDto { Unit = 1 } }).Value);
+            Assert.Equal(29.92M, Math.Round(app.Resolve<IOutsidePressureApplicationService>().CaseTo(new CaseUnitValueObjectDto<OutsidePressureValueObjectDto> { Source = new OutsidePressureValueObjectDto { Value = 1M, Unit = 4 }, To = new OutsidePressureValueObjectDto { Unit = 6 } }).Value, 2));
+            Assert.Equal(29.92M, Math.Round(app.Resolve<IPressureDropApplicationService>().CaseTo(new CaseUnitValueObjectDto<PressureDropValueObjectDto> { Source = new PressureDropValueObjectDto { Value = 1M, Unit = 4 }, To = new PressureDropValueObjectDto { Unit = 6 } }).Value, 2));
+            Assert.Equal(6.2832M, Math.Round(app.Resolve<IRevolvingSpeedApplicationService>().CaseTo(new CaseUnitValueObjectDto<RevolvingSpeedValueObjectDto> { Source = new RevolvingSpeedValueObjectDto { Value = 60M, Unit = 2 }, To = new RevolvingSpeedValueObjectDto { Unit = 0 } }).Value, 4));
 
             Assert.Throws<KeyNotFoundException>(() => temperature.CaseTo(new CaseUnitValueObjectDto<TemperatureValueObjectDto>
             {

@@ -73,6 +73,8 @@ namespace ALRITRA.Tests
                 VoltageSupply = new[] { new VoltageSupplyDto { Frequency = 50, BaseSupplyVoltage = 400 } }
             }));
             Assert.Equal("ACS065H", m.BaseName);
+            Assert.Equal("ACS130H", Assert.Single(machines.GetMachines(new QueryMachineDto { UnitId = 2 })).BaseName);
+            Assert.Empty(machines.GetMachines(new QueryMachineDto { UnitId = 99 }));
 
             var big = machines.GetMachine(3);
             Assert.Equal(44.72m, big.BaseRatedFlow);

@@ -237,11 +237,14 @@ namespace ALRITRA.Tests
             var norm = norms["GB/T18430.1"][0];
             Assert.Equal(unit.UnitCalculate.COP, plv.GetPLVAsync(2, unit.UnitCalculate, norm).Result.COP.Value);
             Assert.Equal(unit.UnitCalculate.COP, plv.GetPLVAsync(2, 2, unit.UnitCalculate, unit.UnitCalculate, norm).Result.COP.Value);
+            var flow = points[1].VolumeFlow.Value;
             Assert.Equal(points[1].COP.Value, plv.GetPLVAsync(2, unit.UnitCalculate, points[1]).Result.COP.Value);
-            Assert.NotNull(plv.GetPLVAsync(2, 2, unit.UnitCalculate, unit.UnitCalculate, points[1]).Result.COP);
+            var twoUnits = plv.GetPLVAsync(2, 2, unit.UnitCalculate, unit.UnitCalculate, points[1]).Result;
+            Assert.NotNull(twoUnits.COP);
+            Assert.Equal(flow, twoUnits.VolumeFlow.Value);
 
             var performances = unit.MachinePerformances.Select(o => new Performance { Load = o.Load, RefrigeratingOutput = o.RefrigeratingOutput, OutputPowerOne = o.OutputPowerOne }).ToList();
-            Assert.Equal(performances[0].RefrigeratingOutput * unit.UnitCalculate.Pf, plv.GetFixedPerformances(unit.UnitCalculate, performances).First().RefrigeratingOutput);
+            Assert.Equal(performances[0].RefrigeratingOutput * unit.UnitCalculate.Cf, plv.GetFixedPerformances(unit.UnitCalculate, performances).First().RefrigeratingOutput);
             Assert.Equal(new[] { 130m, 42.5m, 0m }, plv.GetMachinePerformanceDouble(unit.MachinePerformances.Where(o => o.Load == 100).ToList(), 7, 35));
         }
 
@@ -254,7 +257,7 @@ namespace ALRITRA.Tests
                 .GetMachinePerformances(new QueryMachinePerformanceDto { MachineId = new[] { 1, 2 }, Type = MachinePerformanceType.FullLoad })
                 .Select(o => new Performance { MachineId = o.MachineId, Load = o.Load, LeavingWaterTemp = o.LeavingWaterTemp, AmbientTemperature = o.AmbientTemperature, RefrigeratingOutput = o.RefrigeratingOutput, OutputPowerOne = o.OutputPowerOne })
                 .ToList();
-            var flows = plv.DoubleUnitCalculate(new DoubleUnitCalculateDto
+            var dto = new DoubleUnitCalculateDto
             {
                 APerformances = performances.Where(o => o.MachineId == 1).ToList(),
                 BPerformances = performances.Where(o => o.MachineId == 2).ToList(),
@@ -264,8 +267,15 @@ namespace ALRITRA.Tests
                 OutletWaterTemperature = 7,
                 EnvironmentTemperature = 35,
                 FoulingFactor = 0.018m
-            }).Result;
+            };
+            var flows = plv.DoubleUnitCalculate(dto).Result;
             Assert.Equal(new[] { 11.18m, 22.36m }, new[] { flows.AWaterFlow, flows.BWaterFlow });
+
+            // B 的额定流量偏小：流量修正改变冷量比，水量按收敛后的冷量比分配
+            dto.BRatedFlow = 11.18m;
+            flows = plv.DoubleUnitCalculate(dto).Result;
+            decimal Capacity(System.Collections.Generic.IEnumerable<Performance> performances, decimal waterFlow) => plv.UnitCalculate(new UnitCalculateDto { Performances = performances, RatedFlow = 11.18m, WaterFlow = waterFlow, Mode = UnitCalculateMode.WaterFlow, MachineLoadOrHz = 100, OutletWaterTemperature = 7, EnvironmentTemperature = 35, FoulingFactor = 0.018m }).Result.QcBrine.Value;
+            Assert.Equal(Math.Round(flows.AWaterFlow / flows.BWaterFlow, 4), Math.Round(Capacity(dto.APerformances, flows.AWaterFlow) / Capacity(dto.BPerformances, flows.BWaterFlow), 4));
 
             var units = new[] { new ParallelUnitInfoDto { Name = "ACS130H", Capacity = 130, Area = 4.3m }, new ParallelUnitInfoDto { Name = "ACM260H", Capacity = 260, Area = 8.8m } };
             var cases = app.Resolve<ISelectionApplicationService>().CalculateCase(500, units, null);
