@@ -145,8 +145,9 @@ namespace ALRITRA.Tests
             using var app = new TestContainer();
             var language = app.Resolve<ILanguageApplicationService>();
             var root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "001_AirCooledProductSelectSystem"))) root = Path.GetDirectoryName(root);
-            var shipped = Path.Combine(root, "001_AirCooledProductSelectSystem", "src", "AirCooledProductSelectSystem", "AppData", "Languages");
+            var shipped = Path.Combine("AirCooledProductSelectSystem", "AppData", "Languages");
+            while (!Directory.Exists(Path.Combine(root, shipped))) root = Path.GetDirectoryName(root);
+            shipped = Path.Combine(root, shipped);
             Directory.CreateDirectory(ALRITRAConsts.InternationalizationPath);
             var keys = new List<ICollection<string>>();
             foreach (var (lang, empty, login) in new[] { ("en", "The project name cannot be empty!", "Log in"), ("zh_CN", "工程名称不能为空！", "登录") })
