@@ -21,16 +21,16 @@ namespace AirCooledProductSelectSystem
     /// <summary>
     /// Autofac容器
     /// </summary>
-    public class AutofaceContainer
+    public class AutofacContainer
     {
         //容器生命周期
         private ILifetimeScope _scop;
 
         public static IContainer Container { get; set; }
         /// <summary>
-        /// 初始化一个<see cref="AutofaceContainer"/>类型的新实例
+        /// 初始化一个<see cref="AutofacContainer"/>类型的新实例
         /// </summary>
-        public AutofaceContainer()
+        public AutofacContainer()
         {
             //注册一个ContainerBuilder  
             ContainerBuilder builder = new ContainerBuilder();

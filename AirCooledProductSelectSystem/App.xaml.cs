@@ -7,12 +7,12 @@ namespace AirCooledProductSelectSystem
     /// </summary>
     public partial class App : Application
     {
-        private AutofaceContainer _container;
+        private AutofacContainer _container;
 
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
-            _container = new AutofaceContainer();
+            _container = new AutofacContainer();
             _container.BeginStartAsync();
         }
 
