@@ -1572,8 +1572,6 @@ namespace ALRITRA.ApplicationServices
         {
             int newValue = 1;
 
-            int oldValue = 100000;
-
             int num = 1000000;
 
             DoubleUnitWaterFlowCalculateDto doubleUnitWaterFlowCalculateDto = null;

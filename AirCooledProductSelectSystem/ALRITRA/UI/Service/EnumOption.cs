@@ -43,7 +43,6 @@ namespace ALRITRA.UI.Service
             {
                 if (!enumType.IsEnum)
                     throw new ArgumentException("enumType必须是枚举类型");
-                Array arrs = Enum.GetValues(enumType);
                 //获取枚举值与描述键值对
                 var enumEntityDic = new Dictionary<string, int>();
                 foreach (var item in Enum.GetNames(enumType))
