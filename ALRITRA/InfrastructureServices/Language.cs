@@ -2,6 +2,7 @@ using ALRITRA.Entities;
 using ALRITRA.InfrastructureServices;
 using ALRITRA.IInfrastructureServices;
 using ALRITRA.ValueObjects;
+using log4net;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +44,7 @@ namespace ALRITRA.InfrastructureServices
         private static IDictionary<string, string> packet;
         #endregion
         #region 共用方法
-        public Language()
+        public Language() : this(new CommonMd5(LogManager.GetLogger(typeof(Language))), new FileTools(LogManager.GetLogger(typeof(Language))))
         {
             this.InitPacket();
         }

@@ -129,6 +129,7 @@ namespace ALRITRA.Tests
 
             language.SaveLanguage(new SaveLangaugeFileDto { Values = new Dictionary<string, string> { ["V.Menu.Project"] = "Project" } });
             Assert.Equal("Project", language.GetValues().Values["V.Menu.Project"]);
+            Assert.Equal("Project", new InfrastructureServices.Language().GetValues()["V.Menu.Project"]);
 
             language.ChangeLanguage("language.zh_CN");
             Assert.Equal("zh_CN", ALRITRAConsts.Lanaguage);

@@ -9,6 +9,7 @@ using System.Windows;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using log4net;
+using Newtonsoft.Json;
 
 namespace AirCooledProductSelectSystem.Models.Project
 {
@@ -190,7 +191,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 decimal CountFloor = Math.Floor(UnitCount);
                 if(CountUp != CountFloor && CountFloor > 0)
                 {
-                    var d = srcdata.Select(m => m).FirstOrDefault();
+                    var d = JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(srcdata.Select(m => m).FirstOrDefault()));
                     d.Count = (int)CountFloor;
                     var defaults = defaultUnits.Select(m => m).ToList();
                     defaults.Add(d);
