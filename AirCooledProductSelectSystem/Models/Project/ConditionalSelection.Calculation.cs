@@ -249,6 +249,11 @@ namespace AirCooledProductSelectSystem.Models.Project
         }
 
         /// <summary>
+        /// 机组的副本：各方案各自保存台数
+        /// </summary>
+        private static SelectionUnitDto Clone(SelectionUnitDto unit) => JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(unit));
+
+        /// <summary>
         /// 并联方案：指定机型时以指定台数为底，余下容量由其它机组补足；自动时按容量上限组合（CalculateCase）、去掉低于下限的方案，按选型原则排序、按最大台数限制
         /// </summary>
         private async Task ParallelSchemesAsync(SelectionInputDto input, IList<SelectionUnitDto> calculated)
@@ -257,7 +262,6 @@ namespace AirCooledProductSelectSystem.Models.Project
             bool heating = ByHeatingCapacity(input.WorkingCondition);
             var range = heating ? input.WorkingCondition.SelectionCriteria.SelectionCapacityH : input.WorkingCondition.SelectionCriteria.SelectionCapacity;
             decimal total = range.Capacity;
-            SelectionUnitDto Clone(SelectionUnitDto unit) => JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(unit));
 
             if (parallel.SelectionMode == ParallelSelectionMode.Specified && parallel.ParallelUnits?.Length > 0)
             {

@@ -9,7 +9,6 @@ using System.Windows;
 using AirCooledProductSelectSystem.UIData;
 using AirCooledProductSelectSystem.Utility;
 using log4net;
-using Newtonsoft.Json;
 
 namespace AirCooledProductSelectSystem.Models.Project
 {
@@ -191,7 +190,7 @@ namespace AirCooledProductSelectSystem.Models.Project
                 decimal CountFloor = Math.Floor(UnitCount);
                 if(CountUp != CountFloor && CountFloor > 0)
                 {
-                    var d = JsonConvert.DeserializeObject<SelectionUnitDto>(JsonConvert.SerializeObject(srcdata.Select(m => m).FirstOrDefault()));
+                    var d = Clone(srcdata.Select(m => m).FirstOrDefault());
                     d.Count = (int)CountFloor;
                     var defaults = defaultUnits.Select(m => m).ToList();
                     defaults.Add(d);
